@@ -1,0 +1,7 @@
+public interface AmmoSupport
+{
+	/// <summary>
+	/// Refills the ammunition of the implementer.
+	/// </summary>
+	void ReloadAmmo();
+}

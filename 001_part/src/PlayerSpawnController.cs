@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayerSpawnController : MonoBehaviour
+{
+    public virtual void Init(PlayerSpawner playerSpawner)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class QualityConfigure : MonoBehaviour
+{
+	public int goodQualityLevel = 1;
+}
