@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Base movement that does nothing. Move and Stop only raise onStateChanged.
 /// </summary>
-public class Movement : AObject {
+public partial class Movement : AObject {
 	public enum State { 
 		Stop, 
 		Move 
@@ -33,5 +33,36 @@ public class Movement : AObject {
 		if (onStateChanged != null) {
 			onStateChanged (state);
 		}
+	}
+}
+
+public partial class Movement {
+	public float speed = 1;
+
+	public Vector3 boardBounds;
+	
+	public virtual float getSpeed {
+		get { return speed; }
+	}
+	
+	// Direction
+	public Vector3 direction {
+		get {
+			return transform.forward;
+		} set {
+			transform.forward = value;
+		}
+	}
+
+	public void invertDirection() {
+		transform.forward = transform.forward * -1;
+	}
+
+	public void changeSpeed(float amount) {
+		// No limit is applied, so a negative amount can bring speed to zero or below.
+		speed = speed + amount;
+	}
+	
+	public virtual void Resize(int xMax, int zMax) {
 	}
 }

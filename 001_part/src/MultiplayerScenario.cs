@@ -169,7 +169,7 @@ public class DeathmatchScenario : MultiplayerScenario
         else
         {
             Client client = Client.Find();
-            if(client.state != ClientState.Disconnected)
+            if(client.state != Client.State.Disconnected)
                 client.Disconnect();
         }
     }

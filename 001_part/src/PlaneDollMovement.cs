@@ -49,6 +49,16 @@ public partial class PlaneDollMovement : PlaneMovement {
 		return location;
 	}
 	
+	/// <summary>
+	/// The inverse of CompressLocation: y and z are the position, x the pitch, negative (-0 too)
+	/// when the yaw is 180.
+	/// </summary>
+	public static void DecompressLocation (Vector3 location, ref Vector3 position, ref Vector3 direction) {
+		position = new Vector3 (0f, location.y, location.z);
+		float yaw = 1f / location.x < 0f ? 180f : 0f;
+		direction = Quaternion.Euler (Mathf.Abs (location.x), yaw, 0f) * Vector3.forward;
+	}
+	
 	public static float CompressDirection (Vector3 direction, Vector3 normal) {
 		return direction == Vector3.zero ? 0f : Mathf.Sign (direction.y);
 	}

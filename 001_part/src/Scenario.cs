@@ -85,4 +85,22 @@ public class Scenario : MonoBehaviour {
         if(onFinished != null)
             onFinished(this);
     }
+
+    /// <summary>
+    /// The end of an assault round, invoked by name: the outcome is shown and played, then the
+    /// scenario finishes.
+    /// </summary>
+    protected void Victory()
+    {
+        GameMessenger.Message("Victory", Vector2.up * 120.0f);
+        SoundManager.PlayVictoryTheme();
+        Finish();
+    }
+
+    protected void Defeat()
+    {
+        GameMessenger.Message("Defeat", Vector2.up * 120.0f);
+        SoundManager.PlayDefeatTheme();
+        Finish();
+    }
 }

@@ -1,0 +1,35 @@
+// Engine stand-in: Ray (not the engine; plain own code written for this project's scripts).
+using System;
+
+namespace UnityEngine {
+	/// <summary>Half-line from origin along a unit direction.</summary>
+	public struct Ray {
+		Vector3 m_Origin;
+		Vector3 m_Direction;
+
+		/// <summary>direction is normalized.</summary>
+		public Ray(Vector3 origin, Vector3 direction) {
+			m_Origin = origin;
+			m_Direction = direction.normalized;
+		}
+
+		public Vector3 origin {
+			get { return m_Origin; }
+			set { m_Origin = value; }
+		}
+
+		public Vector3 direction {
+			get { return m_Direction; }
+			set { m_Direction = value.normalized; }
+		}
+
+		/// <summary>The point distance units along the ray.</summary>
+		public Vector3 GetPoint(float distance) {
+			return m_Origin + m_Direction * distance;
+		}
+
+		public override string ToString() {
+			return "Origin: " + m_Origin + ", Dir: " + m_Direction;
+		}
+	}
+}
