@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PlaneExploseClip : UnitAnimationClip
 {
-	public FalldownAnimation falldownAnimation;
+	public BoxFalldownAnimation falldownAnimation;
 	
 	public override void Play()
 	{

@@ -8,7 +8,7 @@ public class PlayerDollConfigurator : MonoBehaviour
 	public MeshRenderer marks;
 	public Material material;
 	public PlaneExploseClip planeExploseClip;
-	public FalldownAnimation falldownAnimation;
+	public BoxFalldownAnimation falldownAnimation;
 
 	Fraction fraction;
 

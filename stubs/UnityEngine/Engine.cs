@@ -171,6 +171,7 @@ namespace UnityEngine {
 			TouchScreenKeyboard.Reset();
 			AndroidJavaObject.Reset();
 			Random.seed = 0;
+			AudioListener.volume = 1;
 		}
 
 		// ---- lifetime, used by the objects ----

@@ -18,12 +18,30 @@ namespace UnityEngine {
 			playing = true;
 		}
 
+		public void Play(bool withChildren) {
+			foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] {this}) {
+				p.playing = true;
+			}
+		}
+
 		public void Stop() {
 			playing = false;
 		}
 
+		public void Stop(bool withChildren) {
+			foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] {this}) {
+				p.playing = false;
+			}
+		}
+
 		public void Clear() {
 			particleCount = 0;
+		}
+
+		public void Clear(bool withChildren) {
+			foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] {this}) {
+				p.particleCount = 0;
+			}
 		}
 
 		public void Emit(int count) {

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Holds the game's achievements for every scene: it is kept across level loads, so it belongs in
+/// the first scene. A medal is one completed achievement.
+/// </summary>
+public class AchievementsController : MonoBehaviour {
+	public Achievement[] achievements;
+
+	public int medalCount {
+		get {
+			int count = 0;
+			foreach (Achievement achievement in achievements) {
+				if (achievement.completed)
+					count++;
+			}
+			return count;
+		}
+	}
+
+	public static AchievementsController Find() {
+		return (AchievementsController)FindObjectOfType(typeof(AchievementsController));
+	}
+
+	void Awake() {
+		DontDestroyOnLoad(gameObject);
+	}
+
+	/// <summary>
+	/// With a signed-in user, progress cached while nobody was signed in is sent now.
+	/// </summary>
+	void Start() {
+		if (Social.localUser.authenticated) {
+			Dictionary<string, double> cache = ProgressCache.LoadAchievements();
+			ProgressCache.ClearAchievementsCache();
+			foreach (KeyValuePair<string, double> pair in cache) {
+				Achievement.Report(pair.Key, pair.Value);
+			}
+		}
+	}
+
+	public void ResetAchievements() {
+		foreach (Achievement achievement in achievements) {
+			achievement.ResetProgress();
+		}
+		ProgressCache.ClearAchievementsCache();
+	}
+
+	/// <summary>
+	/// Opens the engine's leaderboards; with nobody signed in nothing is shown.
+	/// </summary>
+	public void ShowHighscores() {
+		if (Social.localUser.authenticated) {
+			Social.ShowLeaderboardUI();
+		}
+	}
+}
