@@ -1,0 +1,22 @@
+// The Boot scene: Boot with its save-data patches, the free version, then the menu scene.
+using UnityEngine;
+
+public static class BootScene {
+	public static void Build() {
+		GameObject go = Kit.Make("Boot");
+		Boot boot = go.AddComponent<Boot>();
+		AchievementsTransformPatch achievements = go.AddComponent<AchievementsTransformPatch>();
+		achievements.achievements = new[] {
+			new AchievementsTransformPatch.AchievementTransform {oldName = "Kills", newName = "Multikill"}
+		};
+		MissionStatusPatch status = go.AddComponent<MissionStatusPatch>();
+		status.status = MissionData.Status.Open;
+		status.missionIndex = 1;
+		OpenMissionPatch open = go.AddComponent<OpenMissionPatch>();
+		open.missionIndex = 2;
+		boot.patches = new Patch[] {achievements, status, open};
+		boot.sceneName = Game.mainMenuScene;
+		boot.freeVersion = true;
+		boot.debugMode = false;
+	}
+}

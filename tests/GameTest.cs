@@ -1,0 +1,48 @@
+// The base of the tests: the example host on a fresh prefs file, its log kept, and no script
+// exception allowed.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable {
+	protected readonly Host host = new Host();
+	protected readonly List<string> log = new List<string>();
+	readonly string prefs = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+
+	protected GameTest() {
+		Environment.SetEnvironmentVariable("GAME_PREFS_FILE", prefs);
+		Engine.log = log.Add;
+	}
+
+	/// <summary>Starts the program on a scene, as `dotnet run --project example -- SCENE` does.</summary>
+	protected void Start(string scene = Scenes.BOOT) {
+		host.Start(scene);
+	}
+
+	/// <summary>Types the commands, one a line, as a player at the host's prompt.</summary>
+	protected void Run(params string[] commands) {
+		foreach (string command in commands) {
+			host.Execute(command);
+		}
+	}
+
+	protected static string Show() {
+		return Host.Show();
+	}
+
+	protected bool Logged(string text) {
+		return log.Exists(line => line.Contains(text));
+	}
+
+	public void Dispose() {
+		List<Exception> thrown = new List<Exception>(Engine.exceptions);
+		Engine.Reset();
+		Engine.log = Console.WriteLine;
+		File.Delete(prefs);
+		Assert.Empty(thrown);
+	}
+}
