@@ -18,12 +18,12 @@ namespace UnityEngine {
 			get {return new Bounds(transform.position, Vector3.zero);}
 		}
 
-		internal virtual bool Overlaps(Collider other, Bounds mine) {
+		internal virtual bool Overlaps(Collider other, Bounds mine, Bounds theirs) {
 			SphereCollider sphere = other as SphereCollider;
 			if (sphere != null) {
 				return sphere.OverlapsBox(mine);
 			}
-			return mine.Intersects(other.bounds);
+			return mine.Intersects(theirs);
 		}
 
 		internal bool hasTriggerReceiver {
@@ -87,13 +87,13 @@ namespace UnityEngine {
 			get {return new Bounds(worldCenter, Vector3.one * worldRadius * 2);}
 		}
 
-		internal override bool Overlaps(Collider other, Bounds mine) {
+		internal override bool Overlaps(Collider other, Bounds mine, Bounds theirs) {
 			SphereCollider sphere = other as SphereCollider;
 			if (sphere != null) {
 				float r = worldRadius + sphere.worldRadius;
 				return (worldCenter - sphere.worldCenter).sqrMagnitude <= r * r;
 			}
-			return OverlapsBox(other.bounds);
+			return OverlapsBox(theirs);
 		}
 
 		internal bool OverlapsBox(Bounds box) {

@@ -417,11 +417,11 @@ namespace UnityEngine {
 
 		// ---- messages by name ----
 
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-		static readonly Dictionary<string, Action<object>> calls = new Dictionary<string, Action<object>>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string), Action<object>> calls = new Dictionary<(Type, string), Action<object>>();
 
 		internal static MethodInfo FindMethod(Type type, string name) {
-			string key = type.FullName + ":" + name;
+			var key = (type, name);
 			MethodInfo found;
 			if (methods.TryGetValue(key, out found)) {
 				return found;
@@ -441,7 +441,7 @@ namespace UnityEngine {
 		}
 
 		static Action<object> Method0(Type type, string name) {
-			string key = type.FullName + ":" + name;
+			var key = (type, name);
 			Action<object> call;
 			if (calls.TryGetValue(key, out call)) {
 				return call;
@@ -485,15 +485,22 @@ namespace UnityEngine {
 
 		internal static void CheckTriggers(List<Collider> colliders) {
 			var now = new HashSet<long>();
-			for (int i = 0; i < colliders.Count; i++) {
+			int n = colliders.Count;
+			bool[] receives = new bool[n];
+			Bounds[] bounds = new Bounds[n];
+			for (int i = 0; i < n; i++) {
+				receives[i] = colliders[i].hasTriggerReceiver;
+				bounds[i] = colliders[i].bounds;
+			}
+			for (int i = 0; i < n; i++) {
 				Collider a = colliders[i];
-				Bounds ba = a.bounds;
-				for (int j = i + 1; j < colliders.Count; j++) {
+				Bounds ba = bounds[i];
+				for (int j = i + 1; j < n; j++) {
 					Collider b = colliders[j];
-					if (a.gameObject == b.gameObject || !(a.hasTriggerReceiver || b.hasTriggerReceiver)) {
+					if (!(receives[i] || receives[j]) || a.gameObject == b.gameObject) {
 						continue;
 					}
-					if (!a.Overlaps(b, ba)) {
+					if (!a.Overlaps(b, ba, bounds[j])) {
 						continue;
 					}
 					long key = PairKey(a, b);
