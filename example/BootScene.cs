@@ -1,4 +1,5 @@
-// The Boot scene: Boot with its save-data patches, the free version, then the menu scene.
+// The Boot scene: Boot with its save-data patches, the free version, then the menu scene; and the
+// achievements, which stay for every scene after it.
 using UnityEngine;
 
 public static class BootScene {
@@ -18,5 +19,6 @@ public static class BootScene {
 		boot.sceneName = Game.mainMenuScene;
 		boot.freeVersion = true;
 		boot.debugMode = false;
+		GameData.Achievements(Kit.Make("Achievements"));
 	}
 }

@@ -1,5 +1,5 @@
 // The game's data objects, as the prefabs in Resources and the tagged scene objects hold them:
-// the campaign's missions, the planes and the bot pilots' names.
+// the campaign's missions, the planes, the bot pilots' names and the achievements.
 using UnityEngine;
 
 public static class GameData {
@@ -47,6 +47,31 @@ public static class GameData {
 		list.redTeam = new[] {"Baron", "Ghost", "Viper", "Talon", "Raven"};
 		list.greenTeam = new[] {"Maverick", "Ace", "Eagle", "Comet", "Blaze"};
 		return list;
+	}
+
+	/// <summary>
+	/// The achievements, each a multikill: two planes at once (the id AchievementsTransformPatch
+	/// fills from the old "Kills"), three planes at once, two tanks at once.
+	/// </summary>
+	public static AchievementsController Achievements(GameObject go) {
+		AchievementsController controller = go.AddComponent<AchievementsController>();
+		controller.achievements = new Achievement[] {
+			Multikill(go, "Multikill", "Double kill", "Shoot down two planes at once", FragsController.FragType.Airplane, 2),
+			Multikill(go, "TripleKill", "Triple kill", "Shoot down three planes at once", FragsController.FragType.Airplane, 3),
+			Multikill(go, "TankBuster", "Tank buster", "Destroy two tanks at once", FragsController.FragType.Tank, 2)
+		};
+		return controller;
+	}
+
+	static Achievement Multikill(GameObject parent, string id, string title, string description, FragsController.FragType type, int count) {
+		MultikillAchievement achievement = Kit.Make<MultikillAchievement>(id, parent.transform);
+		achievement.id = id;
+		achievement.title = title;
+		achievement.description = description;
+		achievement.icon = Kit.Picture(id);
+		achievement.fragType = type;
+		achievement.count = count;
+		return achievement;
 	}
 
 	/// <summary>The prefabs that Resources.Load finds by these names.</summary>

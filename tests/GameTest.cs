@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,8 +19,12 @@ public abstract class GameTest : IDisposable {
 		Engine.log = log.Add;
 	}
 
-	/// <summary>Starts the program on a scene, as `dotnet run --project example -- SCENE` does.</summary>
+	/// <summary>
+	/// Starts the program on a scene, as `dotnet run --project example -- SCENE` does. A new process
+	/// starts with no handlers on the scripts' static events; this one drops those of earlier starts.
+	/// </summary>
 	protected void Start(string scene = Scenes.BOOT) {
+		typeof(Scenario).GetField("onLoaded", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		host.Start(scene);
 	}
 

@@ -247,7 +247,8 @@ namespace UnityEngine {
 				return true;
 			}
 			if (type.IsDefined(typeof(SerializableAttribute), false)) {
-				object copy = type.IsValueType ? value : Activator.CreateInstance(type, true);
+				object copy = type.IsValueType ? value : type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+					? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
 				CopyFields(value, copy, map);
 				result = copy;
 				return true;
