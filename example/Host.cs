@@ -19,7 +19,15 @@ public class Host {
 			? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
 		Scenes.Register();
 		Engine.LoadScene(scene);
-		Frames(1);
+		Settle(0);
+	}
+
+	/// <summary>After a scene load, one more frame, so that the new scene has started.</summary>
+	void Settle(int loads) {
+		while (Engine.loadCount != loads) {
+			loads = Engine.loadCount;
+			Frames(1);
+		}
 	}
 
 	public void Frames(int n) {
@@ -39,6 +47,7 @@ public class Host {
 			return true;
 		}
 		string arg = words.Length > 1 ? words[1] : "";
+		int loads = Engine.loadCount;
 		switch (words[0]) {
 		case "frames":
 			Frames(int.Parse(arg));
@@ -97,6 +106,7 @@ public class Host {
 			Print("unknown command: " + words[0]);
 			break;
 		}
+		Settle(loads);
 		return true;
 	}
 

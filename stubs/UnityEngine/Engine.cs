@@ -21,6 +21,9 @@ namespace UnityEngine {
 		static int loading;
 		static string pendingLevel;
 
+		/// <summary>How many scenes have been loaded since the start.</summary>
+		public static int loadCount { get; private set; }
+
 		/// <summary>Where the game's log and the stand-in's reports go.</summary>
 		public static Action<string> log = Console.WriteLine;
 		/// <summary>Exceptions thrown by the scripts, logged and kept, as the engine logs them.</summary>
@@ -55,6 +58,7 @@ namespace UnityEngine {
 				return;
 			}
 			log("[engine] LoadLevel " + name);
+			loadCount++;
 			foreach (GameObject go in objects.ToArray()) {
 				if (!go.destroyed && go.transform.parent == null && !go.asset && !go.persistent) {
 					DestroyNow(go);
