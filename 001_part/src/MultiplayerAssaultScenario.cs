@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class MultiplayerAssaultScenario : Scenario
+public class MultiplayerAssaultScenario : MultiplayerScenario
 {
     private const float DELAY = 1.0f;
 

@@ -17,12 +17,12 @@ public class PlayerControlController : PlayerListener
 		int controlType = playerControlType;
 
 		for(int i = 0; i < playerControls.Length; i++) {
-			if(plane != null && i == controlType) {
-				playerControls[i].Init(plane);
-			}
-			else {
+			if(plane == null || i != controlType) {
 				playerControls[i].Release();
 			}
+		}
+		if(plane != null) {
+			playerControls[controlType].Init(plane);
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class PlayerSpawnWithDelay : PlayerSpawnController
         spawnScreen = SpawnScreen.Find();
         if(spawnScreen != null)
         {
-            spawnScreen.onSpawnClicked += () => { playerSpawner.SpawnPlayer(Player.planeType); };
+            spawnScreen.onSpawnClicked += () => { spawnScreen.Hide(); playerSpawner.SpawnPlayer(Player.planeType); };
             spawnScreen.Show();
         }
     }

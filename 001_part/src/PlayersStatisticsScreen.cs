@@ -79,9 +79,11 @@ public class PlayersStatisticsScreen : UIController {
 		UpdateButtons();
 	}
 
+	/// <summary>
+	/// Back to the game: the HUD, also when the search screen came before the list.
+	/// </summary>
 	public void Back() {
-		UIStatesController root = rootControler as UIStatesController;
-		root.Back();
+		HUD.Find().Show();
 	}
 
 	void UpdateButtons() {
