@@ -27,6 +27,7 @@ public class Barrel : Target
 	{
 		// Barrels are taken from the scene pool rather than created fresh.
 		GameObject go = SceneResources.Pop(gameObject, position, rotation);
+		go.SetActiveRecursively(true);
 		return go.GetComponent<Barrel>();
 	}
 
