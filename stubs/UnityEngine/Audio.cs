@@ -28,6 +28,7 @@ namespace UnityEngine {
 		public float maxDistance = 500;
 		[NonSerialized] float playingUntil = -1;
 		[NonSerialized] bool playing;
+		[NonSerialized] bool live;
 
 		/// <summary>True while a clip plays: its length in game time, or for ever when looping.</summary>
 		public bool isPlaying {
@@ -44,6 +45,19 @@ namespace UnityEngine {
 
 		public void Stop() {
 			playing = false;
+		}
+
+		/// <summary>Plays on awake each time it comes alive; stops when deactivated or disabled.</summary>
+		internal void Refresh() {
+			bool now = enabled && gameObject.activeInHierarchy;
+			if (now != live) {
+				live = now;
+				if (!now) {
+					Stop();
+				} else if (playOnAwake) {
+					Play();
+				}
+			}
 		}
 
 		public void Pause() {

@@ -236,26 +236,40 @@ namespace UnityEngine {
 		}
 
 		internal static void OnEnabledChanged(Behaviour c) {
+			if (loading > 0) {
+				return;
+			}
 			MonoBehaviour b = c as MonoBehaviour;
-			if (b != null && loading == 0 && states.ContainsKey(b)) {
+			if (b != null && states.ContainsKey(b)) {
 				Refresh(b);
+			}
+			AudioSource audio = c as AudioSource;
+			if (audio != null) {
+				audio.Refresh();
 			}
 		}
 
-		internal static List<MonoBehaviour> ActiveStates(GameObject go) {
-			var list = new List<MonoBehaviour>();
-			foreach (MonoBehaviour b in go.GetComponentsInChildren<MonoBehaviour>(true)) {
-				list.Add(b);
+		internal static List<Behaviour> ActiveStates(GameObject go) {
+			var list = new List<Behaviour>();
+			foreach (Behaviour b in go.GetComponentsInChildren<Behaviour>(true)) {
+				if (b is MonoBehaviour || b is AudioSource) {
+					list.Add(b);
+				}
 			}
 			return list;
 		}
 
-		internal static void ApplyActiveChange(List<MonoBehaviour> changed) {
+		internal static void ApplyActiveChange(List<Behaviour> changed) {
 			if (loading > 0) {
 				return;
 			}
-			foreach (MonoBehaviour b in changed) {
-				Refresh(b);
+			foreach (Behaviour b in changed) {
+				MonoBehaviour script = b as MonoBehaviour;
+				if (script != null) {
+					Refresh(script);
+				} else {
+					((AudioSource)b).Refresh();
+				}
 			}
 		}
 
@@ -269,6 +283,9 @@ namespace UnityEngine {
 					states[b] = new State();
 				}
 				Refresh(b);
+			}
+			foreach (AudioSource audio in go.GetComponentsInChildren<AudioSource>(true)) {
+				audio.Refresh();
 			}
 		}
 
