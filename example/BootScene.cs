@@ -1,5 +1,5 @@
 // The Boot scene: Boot with its save-data patches, the free version, then the menu scene; and the
-// achievements, which stay for every scene after it.
+// achievements and the projector's hum, which stay for every scene after it.
 using UnityEngine;
 
 public static class BootScene {
@@ -20,5 +20,9 @@ public static class BootScene {
 		boot.freeVersion = true;
 		boot.debugMode = false;
 		GameData.Achievements(Kit.Make("Achievements"));
+		ProjectorEffect projector = Kit.Make<ProjectorEffect>("Projector");
+		projector.audioSource = projector.gameObject.AddComponent<AudioSource>();
+		projector.audioSource.volume = 0;
+		projector.loopClip = Kit.Clip("projector", 2);
 	}
 }

@@ -8,8 +8,9 @@ public static class CampaignBattles {
 
 	/// <summary>
 	/// Mission2, destroy: bomb the big gun and the depot before the big gun's shells bring down the
-	/// Green bunker. Tanks under the Red General, a fighter, barrels and a mine; kits and explosive
-	/// boxes come up ahead of the plane; the support point reloads the bombs.
+	/// Green bunker, whose armor shows in a bar over it. Tanks under the Red General, a fighter,
+	/// barrels and a mine; kits and explosive boxes come up ahead of the plane; the support point
+	/// reloads the bombs.
 	/// </summary>
 	public static MissionScenario Destroy(Airplane[] planes) {
 		MissionScenario scenario = CampaignMissions.Scenario<MissionScenario>("Mission2", Scenario.Map.Map2,
@@ -19,6 +20,11 @@ public static class CampaignBattles {
 		Structure bunker = CampaignUnits.Building("Bunker", CampaignUnits.GREEN, 20, t);
 		bunker.transform.position = new Vector3(0, 0.6f, -10);
 		CampaignUnits.TitleTargetMark(bunker, "Protect", "Bunker");
+		TargetStatus status = bunker.gameObject.AddComponent<TargetStatus>();
+		status.target = bunker;
+		status.progressBar = Kit.Make<UIProgressBar>("BunkerArmor", bunker.transform);
+		status.progressBar.gameObject.AddComponent<MeshRenderer>();
+		status.progressBar.SetProgress(1);
 		BigCannon cannon = CampaignUnits.BigCannon("BigCannon", CampaignUnits.RED,
 			CampaignUnits.AimShell("CannonShell", CampaignUnits.RED, new DamageConfigurator(10, 5, 5, 5)), 1, t);
 		cannon.transform.position = new Vector3(0, 0.5f, 0);
@@ -47,7 +53,7 @@ public static class CampaignBattles {
 		ahead.range = 3;
 		ahead.offset = Vector3.up * Y;
 		bonuses.spawnArea = ahead;
-		bonuses.bonuses = new Bonus[] {CampaignUnits.RestoreKit("RestoreKit", Y), CampaignUnits.ExplosionBox("ExplosionBox", CampaignUnits.RED, Y)};
+		bonuses.bonuses = new Bonus[] {CampaignUnits.ExplosionBox("ExplosionBox", CampaignUnits.RED, Y), CampaignUnits.RestoreKit("RestoreKit", Y)};
 		bonuses.cooldown = 2;
 		PlayerSupport support = Kit.Make<PlayerSupport>("PlayerSupport", t, CampaignUnits.GREEN);
 		support.transform.position = new Vector3(0, Y, 9);

@@ -39,8 +39,8 @@ public static class CampaignPlanes {
 	}
 
 	/// <summary>
-	/// An enemy fighter: flies straight, wraps round the world's ends, points for its frag; with a
-	/// life time it leaves on its own after that many seconds.
+	/// An enemy fighter: flies straight, wraps round the world's ends, points for its frag, its
+	/// pilot's name over it; with a life time it leaves on its own after that many seconds.
 	/// </summary>
 	public static Airplane Fighter(string name, float lifeTime = 0) {
 		Bullet bullet = Common.Bullet(name + "Bullet", CampaignUnits.RED, new DamageConfigurator(1, 1, 1, 1));
@@ -53,6 +53,7 @@ public static class CampaignPlanes {
 		frag.target = plane;
 		frag.fragType = FragsController.FragType.Airplane;
 		frag.points = MissionPointsResult.AircraftBonus;
+		plane.gameObject.AddComponent<BotGenerator>().target = plane;
 		if (lifeTime > 0) {
 			TargetLifeTime life = plane.gameObject.AddComponent<TargetLifeTime>();
 			life.target = plane;

@@ -1,5 +1,6 @@
-// The Campaign scene: the cameras, the scene's services, the UI states, the player, and the
-// MissionLoader (tag MissionLoader) that brings in the chosen mission's map and scenario.
+// The Campaign scene: the cameras, the scene's services, the UI states, the player, the pools of
+// effects filled ahead of use, and the MissionLoader (tag MissionLoader) that brings in the chosen
+// mission's map and scenario.
 using UnityEngine;
 
 public static class CampaignScene {
@@ -27,6 +28,9 @@ public static class CampaignScene {
 		Common.Player();
 
 		CampaignUnits.Init();
+		BufferingElements buffer = Kit.Make<BufferingElements>("BufferingElements");
+		buffer.elements = new[] {CampaignUnits.blast.gameObject, CampaignUnits.explosion.gameObject};
+		buffer.count = 3;
 		MissionLoader loader = Kit.Make<MissionLoader>("MissionLoader", null, "MissionLoader");
 		loader.maps = new[] {CampaignMaps.Map1(), CampaignMaps.Map2(), CampaignMaps.Map3(), CampaignMaps.Map4()};
 		loader.missions = CampaignMissions.All(CampaignPlanes.PlayerPlanes());

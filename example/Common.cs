@@ -270,16 +270,15 @@ public static class Common {
 	}
 
 	/// <summary>
-	/// A plane prefab of kind T (Airplane, or a network kind) for a side (its tag): its movement, the
-	/// machine gun and the bomb launcher, its view (muzzle flash and shot sounds, a wreck falling to an
-	/// explosion), a collider on the hitable layer, and the check that keeps it in the world and
-	/// explodes it on the ground.
+	/// A plane prefab of kind T (Airplane, or a network kind) for a side (its tag): its movement, its
+	/// model that rolls as it climbs or dives, the machine gun and the bomb launcher, its view (muzzle
+	/// flash and shot sounds, a wreck falling to an explosion), a collider on the hitable layer, and
+	/// the check that keeps it in the world and explodes it on the ground.
 	/// </summary>
 	public static T Plane<T>(string name, string tag, float armor, float speed, Bullet bullet, Shell shell, int bombs, Effect explosion) where T : Airplane {
 		GameObject go = Kit.Prefab(name);
 		go.tag = tag;
 		go.layer = HITABLE;
-		go.AddComponent<MeshRenderer>();
 		go.AddComponent<BoxCollider>().size = new Vector3(0.5f, 0.4f, 1f);
 		T plane = go.AddComponent<T>();
 		plane.armor = new Armor {type = Armor.Type.Aircraft, health = armor};
@@ -289,6 +288,9 @@ public static class Common {
 		movement.rotateAngle = 90;
 		movement.rotateRadius = 1.5f;
 		plane.movement = movement;
+		PlaneIdleAnimation model = Kit.Make<PlaneIdleAnimation>("Model", go.transform);
+		model.gameObject.AddComponent<MeshRenderer>();
+		model.movement = movement;
 		plane.machineGun = MachineGun(go.transform, bullet);
 		plane.bombLauncher = BombLauncher(go.transform, shell, bombs);
 		UnitView view = Kit.Make<UnitView>("View", go.transform);

@@ -1,14 +1,15 @@
 // The menu scene (Game.mainMenuScene): the main menu with the profile, the plane and the control
 // choice; the campaign, multiplayer and achievements screens; the dialogs, the full-version purchase,
-// the loading screen and the server menu, each a state of one UIStatesController; the sounds, the
-// leaderboards, the demo planes flying behind the menu and the plane model. Art is blank.
+// the loading screen and the server menu, each a state of one UIStatesController; the sounds and
+// the theme, the leaderboards, the demo planes flying behind the menu, the plane model with the
+// camera that follows it, and the scenery behind. Art is blank.
 using System.Collections.Generic;
 using UnityEngine;
 
 public static class MenuScene {
 	public static void Build() {
 		Kit.UICamera();
-		Kit.MainCamera();
+		Camera camera = Kit.MainCamera();
 		Kit.Make<SceneResources>("SceneResources");
 		if (AchievementsController.Find() == null) {
 			// Started on its own, without the Boot scene that holds them.
@@ -29,6 +30,8 @@ public static class MenuScene {
 
 		UIController profile = Profile();
 		PlayerPlaneSelector planes = Planes();
+		camera.transform.parent = planes.planeModel.transform;
+		camera.transform.localPosition = new Vector3(-100, 30, 0);
 		PlayerControlSelector control = Control();
 		PlayerAchievementInfo achievementInfo = Kit.Controller<PlayerAchievementInfo>("AchievementInfo", null);
 		achievementInfo.achievementButton = Kit.Button("AchievementInfoButton", achievementInfo.transform);
@@ -62,6 +65,7 @@ public static class MenuScene {
 		Kit.Make<MedalsLeaderboard>("MedalsLeaderboard").id = "Medals";
 		Kit.Make<HighscoresLeaderboard>("HighscoresLeaderboard").id = "Highscore";
 		DemoAirplanes();
+		Background(camera.transform);
 	}
 
 	/// <summary>
@@ -304,11 +308,13 @@ public static class MenuScene {
 		return selector;
 	}
 
-	/// <summary>The click of every button as it is touched.</summary>
+	/// <summary>The click of every button as it is touched, and the menu's theme.</summary>
 	static void Sounds() {
 		SoundManager manager = Kit.Make<SoundManager>("SoundManager");
 		manager.audioSource = manager.gameObject.AddComponent<AudioSource>();
 		manager.themeAudioSource = Kit.Make<AudioSource>("Theme", manager.transform);
+		manager.themeAudioSource.clip = Kit.Clip("theme", 60);
+		manager.themeAudioSource.loop = true;
 		manager.buttonClick = Kit.Clip("click", 0.1f);
 		List<UIButton> buttons = new List<UIButton>();
 		foreach (Object o in Object.FindObjectsOfType(typeof(UIButton))) {
@@ -317,7 +323,10 @@ public static class MenuScene {
 		manager.gameObject.AddComponent<SoundButtonsEvent>().buttons = buttons.ToArray();
 	}
 
-	/// <summary>Planes with pilots' names crossing behind the menu, from either side, pooled.</summary>
+	/// <summary>
+	/// Planes with pilots' names crossing behind the menu, from either side, pooled; the engine's
+	/// sound fades in and wavers, and now and then a fly-by sounds as one comes.
+	/// </summary>
 	static void DemoAirplanes() {
 		GameObject prefab = Kit.Prefab("DemoAirplane");
 		prefab.AddComponent<MeshRenderer>();
@@ -326,6 +335,20 @@ public static class MenuScene {
 		plane.label = Kit.Text("DemoTitle", prefab.transform);
 		PlaneMovement movement = prefab.AddComponent<PlaneMovement>();
 		movement.plane = prefab.transform;
+		AudioSource engine = prefab.AddComponent<AudioSource>();
+		engine.clip = Kit.Clip("engine", 2);
+		engine.loop = true;
+		SoundEffectFade fade = prefab.AddComponent<SoundEffectFade>();
+		fade.audioSource = engine;
+		fade.volume = new Interval(0, 0.5f);
+		fade.time = 2;
+		SoundPitchEffect pitch = prefab.AddComponent<SoundPitchEffect>();
+		pitch.audioSource = engine;
+		pitch.pitch = new Interval(0.9f, 1.1f);
+		SoundEffectRandomizer flyBy = prefab.AddComponent<SoundEffectRandomizer>();
+		flyBy.audioSource = engine;
+		flyBy.clips = new[] {Kit.Clip("flyby1"), Kit.Clip("flyby2")};
+		flyBy.rate = 0.5f;
 		DemoAirplaneSpawner spawner = Kit.Make<DemoAirplaneSpawner>("DemoAirplanes");
 		spawner.demoAirplane = plane;
 		spawner.points = new[] {
@@ -341,5 +364,29 @@ public static class MenuScene {
 		point.position = position;
 		point.rotation = Quaternion.LookRotation(forward);
 		return point;
+	}
+
+	/// <summary>
+	/// Behind the menu, layers that trail the camera as it moves to the chosen plane: the clouds and,
+	/// nearer, the hills with a swinging searchlight and a smoke column. Old film's lines and dust
+	/// over the camera, and the projector's whirr, which stays for every scene after the menu and
+	/// quietens during play.
+	/// </summary>
+	static void Background(Transform camera) {
+		ParallaxEffect clouds = Kit.Make<ParallaxEffect>("Clouds");
+		clouds.gameObject.AddComponent<MeshRenderer>();
+		clouds.position = new Vector3(50, 0, 0);
+		clouds.ratio = 0.8f;
+		ParallaxEffect hills = Kit.Make<ParallaxEffect>("Hills");
+		hills.gameObject.AddComponent<MeshRenderer>();
+		hills.position = new Vector3(20, -40, 0);
+		hills.ratio = 0.4f;
+		Kit.Make<PingPongRotateAnimation>("Searchlight", hills.transform).gameObject.AddComponent<MeshRenderer>();
+		UVAnimation smoke = Kit.Make<UVAnimation>("Smoke", hills.transform);
+		smoke.material = smoke.gameObject.AddComponent<MeshRenderer>().material;
+		smoke.offset = new Vector2(0.25f, 0.5f);
+		smoke.speed = 8;
+		NoiseEffect noise = Kit.Make<NoiseEffect>("FilmNoise", camera);
+		noise.material = noise.gameObject.AddComponent<MeshRenderer>().material;
 	}
 }

@@ -61,6 +61,7 @@ public class CampaignTests : GameTest {
 
 		Run("hold UpButton 0.5");
 		Assert.InRange(plane.forward.y, 0.6f, 0.8f);
+		Assert.InRange(plane.transform.Find("Model").localEulerAngles.z, 5f, 10f);
 		float y = plane.position.y;
 		Run("seconds 0.3");
 		Assert.True(plane.position.y > y + 0.5f);
@@ -114,11 +115,14 @@ public class CampaignTests : GameTest {
 		Airplane fighter = Find<Airplane>("Fighter");
 		Assert.InRange(fighter.position.z, 9f, 10.9f);
 		Assert.Contains("InfoText: 00000", Show());
+		Assert.Matches("Title: (Baron|Ghost|Viper|Talon|Raven)", Show());
 		Run("seconds 0.9");
 		Assert.Equal(0.5f, bunker.armorRate);
+		Assert.Equal(0.5f, Find<UIProgressBar>("BunkerArmor").progress);
 
 		Run("hold FireButton 0.3");
 		Assert.False(fighter.alive);
+		Assert.DoesNotMatch("Title: (Baron|Ghost|Viper|Talon|Raven)", Show());
 		Assert.Contains("InfoText: 00250", Show());
 		Run("click BombButton", "seconds 1");
 		Assert.Contains("InfoText: 00750", Show());

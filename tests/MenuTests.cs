@@ -263,6 +263,8 @@ public class MenuTests : GameTest {
 		Run("seconds 1");
 		Assert.True(plane.transform.position.z > z + 4);
 		Assert.Contains("DemoTitle: Baron", Show());
+		Assert.InRange(plane.GetComponent<AudioSource>().volume, 0.1f, 0.4f);
+		Assert.True(Get<AudioSource>("Theme").isPlaying);
 
 		// Each goes back to the pool after its life and comes out again: a few planes in all.
 		HashSet<DemoAirplane> planes = new HashSet<DemoAirplane>();
@@ -291,22 +293,10 @@ public class MenuTests : GameTest {
 		Run("drag PlaneTouchPad 60");
 		Assert.NotEqual(0f, Quaternion.Angle(Quaternion.identity, model.rotation));
 
+		float clouds = GameObject.Find("Clouds").transform.position.z;
 		Run("click PlaneRight", "seconds 5");
 		Assert.True(Vector3.Distance(GameObject.Find("PlaneModel").transform.position, GameObject.Find("PlaneModel2").transform.position) < 0.1f);
+		Assert.InRange(GameObject.Find("Clouds").transform.position.z - clouds, 1f, 19f);
 		Assert.Equal(Quaternion.identity, model.localRotation);
-	}
-
-	[Fact]
-	public void TheServerMenuLoadsTheServerScene() {
-		Menu();
-		Get<StartGame>("StartGame").Show();
-		Run("frames 1");
-		Assert.Equal("StartGame", State());
-		Run("click ServerBack");
-		Assert.Equal("MainMenu", State());
-		Get<StartGame>("StartGame").Show();
-		Run("click ServerAssault");
-		Assert.True(Logged("[engine] LoadLevel Server"));
-		Assert.Equal(1, MultiplayerScenarioLoader.multiplayerScenario);
 	}
 }

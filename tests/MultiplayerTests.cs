@@ -177,6 +177,9 @@ public class MultiplayerTests : MultiplayerTest {
 	public void TheServerMenuLoadsTheServerSceneWithItsScenario() {
 		Start(Game.mainMenuScene);
 		Get<StartGame>().Show();
+		Run("frames 1", "click ServerBack");
+		Assert.Equal("MainMenu", State());
+		Get<StartGame>().Show();
 		Run("frames 1", "click ServerDeathmatch", "frames 1");
 		Assert.Equal("Server", Application.loadedLevelName);
 		Run("seconds 2.2");

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class UIProgressBar : ProgressBar
 {
-	float value;
+	[SerializeField] float value;
 
 	public float progress {
 		get {return value;}
