@@ -131,20 +131,12 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>Frames at the host's frame rate until t seconds of real time have passed.</summary>
-		public static void Run(float seconds, float dt = 1f / 30f) {
-			int n = Mathf.Max(1, Mathf.RoundToInt(seconds / dt));
-			for (int i = 0; i < n; i++) {
-				Step(dt);
-			}
-		}
-
 		/// <summary>Sends a message to every live script, as the engine sends OnApplicationPause.</summary>
 		public static void SendToAll(string message, object value) {
 			foreach (MonoBehaviour b in behaviours.ToArray()) {
 				State s;
 				if (states.TryGetValue(b, out s) && s.live) {
-					Send(b, message, value, false);
+					Send(b, message, value);
 				}
 			}
 		}
@@ -298,7 +290,7 @@ namespace UnityEngine {
 			bool active = b.gameObject.activeInHierarchy;
 			if (active && !s.awoken) {
 				s.awoken = true;
-				Send(b, "Awake", null, false);
+				Send(b, "Awake", null);
 				if (b.destroyed) {
 					return;
 				}
@@ -306,7 +298,7 @@ namespace UnityEngine {
 			bool live = active && b.enabled;
 			if (live != s.live) {
 				s.live = live;
-				Send(b, live ? "OnEnable" : "OnDisable", null, false);
+				Send(b, live ? "OnEnable" : "OnDisable", null);
 			}
 		}
 
@@ -320,7 +312,7 @@ namespace UnityEngine {
 				State s;
 				if (states.TryGetValue(b, out s) && s.live && !s.started && !b.destroyed) {
 					s.started = true;
-					Send(b, "Start", null, false);
+					Send(b, "Start", null);
 				}
 			}
 		}
@@ -385,10 +377,10 @@ namespace UnityEngine {
 			}
 			if (s.live) {
 				s.live = false;
-				Send(b, "OnDisable", null, false);
+				Send(b, "OnDisable", null);
 			}
 			if (s.awoken) {
-				Send(b, "OnDestroy", null, false);
+				Send(b, "OnDestroy", null);
 			}
 			states.Remove(b);
 			behaviours.Remove(b);
@@ -431,7 +423,7 @@ namespace UnityEngine {
 					timers.Remove(t);
 				}
 				if (!t.target.destroyed) {
-					Send(t.target, t.method, null, true);
+					Send(t.target, t.method, null);
 				}
 			}
 		}
@@ -477,7 +469,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Calls the named method if the script has it; true when it had one.</summary>
-		internal static bool Send(Component target, string name, object value, bool withValue) {
+		internal static bool Send(Component target, string name, object value) {
 			MethodInfo m = FindMethod(target.GetType(), name);
 			if (m == null) {
 				return false;
@@ -548,7 +540,7 @@ namespace UnityEngine {
 			foreach (Component c in self.gameObject.components.ToArray()) {
 				MonoBehaviour b = c as MonoBehaviour;
 				if (b != null && IsLive(b)) {
-					Send(b, "OnTriggerEnter", other, true);
+					Send(b, "OnTriggerEnter", other);
 				}
 			}
 		}

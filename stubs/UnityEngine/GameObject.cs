@@ -205,7 +205,7 @@ namespace UnityEngine {
 			bool received = false;
 			foreach (Component c in components.ToArray()) {
 				if (c is MonoBehaviour && !c.destroyed) {
-					received |= Engine.Send(c, methodName, value, true);
+					received |= Engine.Send(c, methodName, value);
 				}
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver) {
