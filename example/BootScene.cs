@@ -1,22 +1,25 @@
-// The Boot scene: Boot with its save-data patches, the free version, then the menu scene; and the
-// achievements and the projector's hum, which stay for every scene after it.
+// The Boot scene, the first of every start: Boot with its save-data patches, the free version, then
+// the first scene (the menu unless the start names another); and the achievements and the
+// projector's hum, which stay for every scene after it.
 using UnityEngine;
 
 public static class BootScene {
-	public static void Build() {
+	public static void Build(string sceneName) {
 		GameObject go = Kit.Make("Boot");
 		Boot boot = go.AddComponent<Boot>();
 		AchievementsTransformPatch achievements = go.AddComponent<AchievementsTransformPatch>();
 		achievements.achievements = new[] {
 			new AchievementsTransformPatch.AchievementTransform {oldName = "Kills", newName = "Multikill"}
 		};
+		// Both patches are for the third mission, which an old save has not played: its status is
+		// cleared, then it opens where the second mission is completed.
 		MissionStatusPatch status = go.AddComponent<MissionStatusPatch>();
-		status.status = MissionData.Status.Open;
-		status.missionIndex = 1;
+		status.status = MissionData.Status.Close;
+		status.missionIndex = 2;
 		OpenMissionPatch open = go.AddComponent<OpenMissionPatch>();
 		open.missionIndex = 2;
 		boot.patches = new Patch[] {achievements, status, open};
-		boot.sceneName = Game.mainMenuScene;
+		boot.sceneName = sceneName;
 		boot.freeVersion = true;
 		boot.debugMode = false;
 		GameData.Achievements(Kit.Make("Achievements"));

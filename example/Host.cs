@@ -17,8 +17,8 @@ public class Host {
 		Screen.height = 320;
 		Application.internetReachability = Environment.GetEnvironmentVariable("GAME_NETWORK") == "none"
 			? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
-		Scenes.Register();
-		Engine.LoadScene(scene);
+		Scenes.Register(scene);
+		Engine.LoadScene(Scenes.BOOT);
 		Settle(0);
 	}
 

@@ -1,6 +1,6 @@
 // The menu scene (Game.mainMenuScene): the main menu with the profile, the plane and the control
-// choice; the campaign, multiplayer and achievements screens; the dialogs, the full-version purchase,
-// the loading screen and the server menu, each a state of one UIStatesController; the sounds and
+// choice; the campaign, multiplayer and achievements screens; the dialogs, the full-version purchase
+// and the loading screen, each a state of one UIStatesController; the sounds and
 // the theme, the leaderboards, the demo planes flying behind the menu, the plane model with the
 // camera that follows it, and the scenery behind. Art is blank.
 using System.Collections.Generic;
@@ -11,10 +11,6 @@ public static class MenuScene {
 		Kit.UICamera();
 		Camera camera = Kit.MainCamera();
 		Kit.Make<SceneResources>("SceneResources");
-		if (AchievementsController.Find() == null) {
-			// Started on its own, without the Boot scene that holds them.
-			GameData.Achievements(Kit.Make("Achievements"));
-		}
 		GameData.Campaign(Kit.Make("CampaignData", null, "CampaignData"));
 		GameData.Airplanes(Kit.Make("AirplaneData", null, "AirplaneData"));
 
@@ -24,7 +20,6 @@ public static class MenuScene {
 		PurchaseScreen purchase = Purchase();
 		ConfirmDialog confirm = Confirm();
 		LoadingScreen loading = Loading();
-		StartGame server = Server();
 		Info();
 		AchievementDialog();
 
@@ -58,8 +53,7 @@ public static class MenuScene {
 			Kit.State(achievements.pageController.id, achievements.pageController),
 			Kit.State("PurchaseScreen", purchase),
 			Kit.State("ConfirmDialog", confirm),
-			Kit.State("LoadingScreen", loading),
-			Kit.State("StartGame", server));
+			Kit.State("LoadingScreen", loading));
 
 		Sounds();
 		Kit.Make<MedalsLeaderboard>("MedalsLeaderboard").id = "Medals";
@@ -223,15 +217,6 @@ public static class MenuScene {
 			screen.indicator.stateViews[i] = Kit.View("LoadingDot" + i, screen.indicator.transform);
 		}
 		return screen;
-	}
-
-	/// <summary>The server menu: deathmatch or assault, each loading the Server scene.</summary>
-	static StartGame Server() {
-		StartGame server = Kit.Controller<StartGame>("StartGame", null);
-		server.deathmatchButton = Kit.Button("ServerDeathmatch", server.transform);
-		server.assaultButton = Kit.Button("ServerAssault", server.transform);
-		server.backButton = Kit.Button("ServerBack", server.transform);
-		return server;
 	}
 
 	/// <summary>The profile: nickname (NickButton, Nickname), sound, reset and rate me.</summary>

@@ -9,18 +9,16 @@ public class BootTests : GameTest {
 		Assert.True(Game.freeVersion);
 		Assert.False(Game.debugMode);
 		Assert.Equal(1, PlayerPrefs.GetInt("UpdateMissionStatus"));
-		Assert.Equal((int)MissionData.Status.Open, PlayerPrefs.GetInt("Status[Mission2]"));
-		Assert.False(PlayerPrefs.HasKey("Status[Mission3]"));
+		Assert.Equal((int)MissionData.Status.Close, PlayerPrefs.GetInt("Status[Mission3]"));
 
-		PlayerPrefs.SetInt("Status[Mission2]", (int)MissionData.Status.Close);
+		PlayerPrefs.SetInt("Status[Mission3]", (int)MissionData.Status.Done);
 		Start();
-		Assert.Equal((int)MissionData.Status.Close, PlayerPrefs.GetInt("Status[Mission2]"));
+		Assert.Equal((int)MissionData.Status.Done, PlayerPrefs.GetInt("Status[Mission3]"));
 	}
 
 	[Fact]
 	public void PatchesCarryOldProgressOverAndOpenTheMissionAfterACompletedOne() {
 		PlayerPrefs.SetFloat("Kills", 0.5f);
-		PlayerPrefs.SetInt("UpdateMissionStatus", 1);
 		PlayerPrefs.SetInt("Status[Mission2]", (int)MissionData.Status.Good);
 		Start();
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("Multikill"));

@@ -262,8 +262,10 @@ public class CampaignTests : GameTest {
 		Assert.Equal((int)MissionData.Status.Awesome, PlayerPrefs.GetInt("Status[Mission2]"));
 		Assert.Equal((int)MissionData.Status.Open, PlayerPrefs.GetInt("Status[Mission3]"));
 		Assert.Equal(4850, PlayerPrefs.GetInt("BestScore[Mission2]"));
-		Assert.Equal(3, MedalsLeaderboard.Find().score);
+		// The mission's three medals and the Tank buster's.
+		Assert.Equal(4, MedalsLeaderboard.Find().score);
 		Assert.Equal(4850, HighscoresLeaderboard.Find().score);
+		Assert.Contains("Highscore&4850;", PlayerPrefs.GetString("LeaderboardsCache"));
 		Assert.Equal(1, Player.planeType);
 
 		Run("click NextButton", "frames 1");

@@ -79,6 +79,7 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void TheCampaignPagesThroughTheMissionsWithTheMedalsOfEachPage() {
 		PlayerPrefs.SetInt("Status[Mission1]", (int)MissionData.Status.Awesome);
+		PlayerPrefs.SetInt("Status[Mission2]", (int)MissionData.Status.Open);
 		Menu();
 		Run("click CampaignButton");
 		string page1 = Show();
@@ -106,6 +107,7 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void AMissionStartsByLoadingTheCampaignScene() {
+		PlayerPrefs.SetInt("Status[Mission2]", (int)MissionData.Status.Open);
 		Menu();
 		Run("click CampaignButton", "click CampaignSlot3");
 		Assert.False(Logged("[engine] LoadLevel Campaign"));

@@ -174,17 +174,14 @@ public class MultiplayerTests : MultiplayerTest {
 	}
 
 	[Fact]
-	public void TheServerMenuLoadsTheServerSceneWithItsScenario() {
-		Start(Game.mainMenuScene);
-		Get<StartGame>().Show();
-		Run("frames 1", "click ServerBack");
-		Assert.Equal("MainMenu", State());
-		Get<StartGame>().Show();
-		Run("frames 1", "click ServerDeathmatch", "frames 1");
+	public void TheServerMenuStartHostsTheChosenScenario() {
+		Start("ServerMenu");
+		Assert.Equal("StartGame", State());
+		Run("click ServerAssault");
 		Assert.Equal("Server", Application.loadedLevelName);
 		Run("seconds 2.2");
 		Assert.True(Network.isServer);
-		Assert.NotNull(GameObject.Find("Deathmatch(Clone)"));
-		Assert.Equal("PlayersStatisticsScreen", State());
+		Assert.NotNull(GameObject.Find("Assault(Clone)"));
+		Assert.Equal("TeamSelection", State());
 	}
 }

@@ -3,8 +3,8 @@ using Xunit;
 
 /// <summary>The full-version purchase of the IAP mission (Mission4, page 2 of the campaign).</summary>
 public class PurchaseTests : GameTest {
-	void OpenPurchase() {
-		Start();
+	void OpenPurchase(string scene = Scenes.BOOT) {
+		Start(scene);
 		Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
 	}
 
@@ -30,6 +30,14 @@ public class PurchaseTests : GameTest {
 		Assert.Contains("state: CampaignScreen", Show());
 		Assert.False(Logged("[engine] LoadLevel Campaign"));
 		Assert.False(PlayerPrefs.HasKey("FullVersion"));
+	}
+
+	[Fact]
+	public void AStartAtANamedScenePassesThroughBootAndKeepsTheCheck() {
+		OpenPurchase(Game.mainMenuScene);
+		Assert.True(Logged("[engine] LoadLevel Boot"));
+		Assert.Contains("state: PurchaseScreen", Show());
+		Assert.False(Logged("[engine] LoadLevel Campaign"));
 	}
 
 	[Fact]

@@ -47,4 +47,18 @@ public class Achievement : MonoBehaviour {
 			ProgressCache.AddAchievement(id, percent);
 		}
 	}
+
+	/// <summary>
+	/// Sends a leaderboard's score as Report sends progress; it waits in ProgressCache likewise.
+	/// </summary>
+	public static void ReportScore(string id, long score) {
+		if (Social.localUser.authenticated) {
+			Social.ReportScore(score, id, (success) => {
+				if (!success)
+					ProgressCache.AddLeaderboards(id, score);
+			});
+		} else {
+			ProgressCache.AddLeaderboards(id, score);
+		}
+	}
 }

@@ -28,7 +28,7 @@ public class AchievementsController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With a signed-in user, progress cached while nobody was signed in is sent now.
+	/// With a signed-in user, progress and scores cached while nobody was signed in are sent now.
 	/// </summary>
 	void Start() {
 		if (Social.localUser.authenticated) {
@@ -37,6 +37,20 @@ public class AchievementsController : MonoBehaviour {
 			foreach (KeyValuePair<string, double> pair in cache) {
 				Achievement.Report(pair.Key, pair.Value);
 			}
+			Dictionary<string, long> scores = ProgressCache.LoadLeaderboards();
+			ProgressCache.ClearLeaderboardsCache();
+			foreach (KeyValuePair<string, long> pair in scores) {
+				Achievement.ReportScore(pair.Key, pair.Value);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The new scores of each loaded scene's leaderboards are reported like achievements.
+	/// </summary>
+	void OnLevelWasLoaded(int level) {
+		foreach (Leaderboard leaderboard in FindObjectsOfType(typeof(Leaderboard))) {
+			leaderboard.onScoreUpdated += (board) => Achievement.ReportScore(board.id, board.score);
 		}
 	}
 
