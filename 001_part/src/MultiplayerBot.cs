@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Server-side bot player of a multiplayer game. Connect gives it a nickname from BotPilotList and
 /// brings its network plane in, which comes back respawnDelay seconds after each loss; Disconnect
-/// takes the plane out and returns the nickname.
+/// takes the plane out and returns the nickname, as does the bot's end with its scene.
 /// </summary>
 public class MultiplayerBot : MonoBehaviour {
 	/// <summary>
@@ -34,7 +34,14 @@ public class MultiplayerBot : MonoBehaviour {
 			airplane.Explode();
 			airplane = null;
 		}
-		BotPilotList.Find().PutNickname(nickname, airplanePrefab.tag);
+		OnDestroy();
+	}
+
+	void OnDestroy() {
+		if (nickname != null) {
+			BotPilotList.Find().PutNickname(nickname, airplanePrefab.tag);
+			nickname = null;
+		}
 	}
 
 	/// <summary>
