@@ -70,7 +70,7 @@ public class DeathmatchScenario : MultiplayerScenario
     {
         foreach(PlayersStatistics.PlayerInfo info in statistics.players)
         {
-            if(info.score >= fragsForWin)
+            if(info.score >= fragsForWin && !finished)
             {
                 Finish();
                 break;
