@@ -123,5 +123,12 @@ public class MultiplayerAssaultScenario : MultiplayerScenario
         }
 
         Invoke(teamIndex == playerTeamIndex ? "Victory" : "Defeat", DELAY);
+        // The outcome's message is up for the messenger's second; then the game is left.
+        Invoke("LoadMainMenu", 2 * DELAY);
+    }
+
+    private void LoadMainMenu()
+    {
+        Game.LoadMainMenu();
     }
 }
