@@ -65,8 +65,7 @@ public static class MultiplayerScenarios {
 
 	/// <summary>
 	/// Assault on Map2: Green (team 0) spawns at z -20 flying +z and must destroy Red's airfield and
-	/// tank at z 16.5 and 13; Red (team 1) the other way round. A team's spawner stops with its
-	/// airfield.
+	/// tank at z 16.5 and 13; Red (team 1) the other way round.
 	/// </summary>
 	public static MultiplayerAssaultScenario Assault(Airplane[] greenPlanes, Airplane[] redPlanes) {
 		GameObject go = Kit.Prefab("Assault");
@@ -80,8 +79,8 @@ public static class MultiplayerScenarios {
 
 		Team green = Team("GreenTeam", t, MultiplayerPrefabs.GREEN, greenPlanes, -20);
 		Team red = Team("RedTeam", t, MultiplayerPrefabs.RED, redPlanes, 20);
-		green.targets.AddRange(Targets(MultiplayerPrefabs.RED, t, 1, red.spawner));
-		red.targets.AddRange(Targets(MultiplayerPrefabs.GREEN, t, -1, green.spawner));
+		green.targets.AddRange(Targets(MultiplayerPrefabs.RED, t, 1));
+		red.targets.AddRange(Targets(MultiplayerPrefabs.GREEN, t, -1));
 		scenario.teams = new[] {green, red};
 		return scenario;
 	}
@@ -96,12 +95,9 @@ public static class MultiplayerScenarios {
 		return team;
 	}
 
-	/// <summary>A side's airfield, whose loss stops the side's spawner, and its tank, at the side's end (sign of z).</summary>
-	static Target[] Targets(string tag, Transform parent, float side, PlayerSpawner spawner) {
+	/// <summary>A side's airfield and its tank, at the side's end (sign of z).</summary>
+	static Target[] Targets(string tag, Transform parent, float side) {
 		UnitMP airfield = MultiplayerPrefabs.Unit(tag + "Airfield", tag, parent, 16.5f * side);
-		SpawnerDisabler disabler = airfield.gameObject.AddComponent<SpawnerDisabler>();
-		disabler.unitSpawner = spawner;
-		disabler.target = airfield;
 		UnitMP tank = MultiplayerPrefabs.Unit(tag + "Tank", tag, parent, 13 * side);
 		return new Target[] {airfield, tank};
 	}

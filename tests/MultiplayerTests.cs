@@ -150,7 +150,6 @@ public class MultiplayerTests : MultiplayerTest {
 		Assert.Equal("RedSparrow", plane.name);
 		Assert.DoesNotContain("[SpawnButton]", Show());
 		Run("seconds 5.9", "click BombButton", "seconds 0.6", "click BombButton", "seconds 0.5");
-		Assert.False(GameObject.Find("GreenSpawner").GetComponent<PlayerSpawner>().enabled);
 		Assert.DoesNotContain("Victory", Show());
 		Run("seconds 1");
 		Assert.Contains("Message: Victory", Show());
