@@ -110,6 +110,25 @@ public class MultiplayerTests : MultiplayerTest {
 	}
 
 	[Fact]
+	public void AWonGameAddsItsFragsToTheLeaderboardOnceThoughAPlaneCrashesAfter() {
+		Hosting();
+		Get<DeathmatchScenario>().fragsForWin = 5;
+		Run("click StartButton", "seconds 0.5", "click BombButton", "hold DownButton 1", "seconds 1");
+		Assert.Null(Player.Find().plane);
+		Assert.Equal(10, PlayerPrefs.GetInt("Frags"));
+	}
+
+	[Fact]
+	public void EveryGameOfASessionFillsTheListWithBots() {
+		Hosting();
+		for (int game = 0; game < 5; game++) {
+			Run("seconds 2.2");
+			Assert.NotEqual("", Text("Nickname3"));
+			Run("click LeaveButton", "frames 1", "click MultiplayerButton", "click MultiplayerSlot1", "seconds 2.2");
+		}
+	}
+
+	[Fact]
 	public void ALostPlaneBringsTheListBackAfterTheDelayAndLeaveReturnsToTheMenu() {
 		Hosting();
 		Run("seconds 0.3", "click StartButton", "hold DownButton 1", "seconds 0.5");
@@ -136,7 +155,7 @@ public class MultiplayerTests : MultiplayerTest {
 	}
 
 	[Fact]
-	public void TheTeamChoiceSpawnsIntoTheTeamAndDestroyingTheOtherTeamsTargetsIsVictory() {
+	public void TheTeamChoiceSpawnsIntoTheTeamAndDestroyingTheOtherTeamsTargetsIsVictoryThenTheMenu() {
 		Hosting(Scenario.Multiplayer.Assault);
 		Assert.Equal("TeamSelection", State());
 		Assert.Equal("0", Text("GreenTeamSize"));
@@ -153,6 +172,8 @@ public class MultiplayerTests : MultiplayerTest {
 		Assert.DoesNotContain("Victory", Show());
 		Run("seconds 1");
 		Assert.Contains("Message: Victory", Show());
+		Run("seconds 1", "frames 1");
+		Assert.Equal(Game.mainMenuScene, Application.loadedLevelName);
 	}
 
 	[Fact]
