@@ -114,7 +114,8 @@ public static class CampaignMissions {
 
 	/// <summary>
 	/// Mission4, transport: carry the supply box to the warehouse (the box rides below the plane
-	/// that flies into it). On the side, an assault: the Red flak gun against the Green depot.
+	/// that flies into it). On the side, an assault: the Red flak gun against the Green depot; the big
+	/// gun on the flak gun brings the depot down unless the flak gun is bombed first.
 	/// </summary>
 	static MissionScenario Transport(Airplane[] planes) {
 		MissionScenario scenario = Scenario<MissionScenario>("Mission4", global::Scenario.Map.Map4,
@@ -143,6 +144,9 @@ public static class CampaignMissions {
 		CampaignUnits.TargetMark(flak);
 		Structure depot = CampaignUnits.Building("Depot", CampaignUnits.GREEN, 20, assault.transform);
 		depot.transform.position = new Vector3(0, 0.6f, -11);
+		AimShell shell = CampaignUnits.AimShell("FlakShell", CampaignUnits.RED, new DamageConfigurator(20, 0, 0, 0));
+		shell.range = 4;
+		CampaignUnits.BigCannon("FlakCannon", CampaignUnits.RED, shell, 1.4f, flak.transform).targets.Add(depot);
 		assault.enemyTargets = new List<Target> {flak};
 		assault.playerTargets = new List<Target> {depot};
 		return scenario;

@@ -187,6 +187,13 @@ public class CampaignTests : GameTest {
 	}
 
 	[Fact]
+	public void TheAssaultIsLostWhenTheFlakGunIsLeftAlone() {
+		StartMission(TRANSPORT);
+		Run("click StartButton", "seconds 5");
+		Assert.Contains("Message: Defeat", Show());
+	}
+
+	[Fact]
 	public void HittingTheGroundFailsTheMission() {
 		StartMission(TRANSPORT);
 		Run("click StartButton", "hold DownButton 1", "seconds 1");
