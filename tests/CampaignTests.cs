@@ -374,4 +374,16 @@ public class CampaignTests : GameTest {
 		Assert.Contains("AchievementText: Tank buster", Show());
 		Assert.Equal(1f, PlayerPrefs.GetFloat("TankBuster"));
 	}
+
+	[Fact]
+	public void AFragIsCountedOnceWhenTheMissionHoldsTwoScenarios() {
+		Start();
+		Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
+		AndroidJavaObject.AnswerPaid();
+		Run("click UpgradeButton", "frames 2", "click ContinueButton", "frames 2");
+		Run("click StartButton", "seconds 0.8", "click BombButton", "seconds 0.5");
+		Assert.Null(Find<Unit>("FlakGun"));
+		Assert.DoesNotContain("Tank buster", Show());
+		Assert.Equal(0f, PlayerPrefs.GetFloat("TankBuster"));
+	}
 }

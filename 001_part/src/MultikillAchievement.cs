@@ -24,6 +24,10 @@ public class MultikillAchievement : Achievement
 	{
 		scenario.onFinished+=OnScenarioFinished;
 
+		// A scene may hold more scenarios than one (an assault inside a mission): the frags are
+		// heard once.
+		if(fragsController!=null)
+			fragsController.onAddedFragBonus-=OnAddedFragBonus;
 		fragsController=FragsController.Find();
 		if(fragsController!=null)
 			fragsController.onAddedFragBonus+=OnAddedFragBonus;
