@@ -28,7 +28,11 @@ public static class CampaignMaps {
 		scenery.area = 2 * HALF_WIDTH;
 		scenery.density = 0.5f;
 		scenery.offset = new Interval(1, 3);
+		// Generate finds the landscape in the live scene only, where the editor runs it: a live copy
+		// stands there while it runs.
+		GameObject ground = Object.Instantiate(landscape.gameObject);
 		scenery.Generate();
+		Object.DestroyImmediate(ground);
 		return map;
 	}
 

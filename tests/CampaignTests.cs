@@ -361,6 +361,7 @@ public class CampaignTests : GameTest {
 		Assert.InRange(scenery.childCount, 2, 20);
 		for (int i = 1; i < scenery.childCount; i++) {
 			Assert.True(scenery.GetChild(i).position.z > scenery.GetChild(i - 1).position.z);
+			Assert.Equal(Landscape.Find().GetHeight(scenery.GetChild(i).position), scenery.GetChild(i).position.y, 3);
 		}
 		Assert.Equal(0.3f, Landscape.Find().GetHeight(new Vector3(0, 0, -7)), 3);
 	}
