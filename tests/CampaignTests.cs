@@ -187,6 +187,13 @@ public class CampaignTests : GameTest {
 	}
 
 	[Fact]
+	public void TheAssaultIsLostWhenTheFlakGunIsLeftAlone() {
+		StartMission(TRANSPORT);
+		Run("click StartButton", "seconds 5");
+		Assert.Contains("Message: Defeat", Show());
+	}
+
+	[Fact]
 	public void HittingTheGroundFailsTheMission() {
 		StartMission(TRANSPORT);
 		Run("click StartButton", "hold DownButton 1", "seconds 1");
@@ -356,6 +363,7 @@ public class CampaignTests : GameTest {
 		Assert.InRange(scenery.childCount, 2, 20);
 		for (int i = 1; i < scenery.childCount; i++) {
 			Assert.True(scenery.GetChild(i).position.z > scenery.GetChild(i - 1).position.z);
+			Assert.Equal(Landscape.Find().GetHeight(scenery.GetChild(i).position), scenery.GetChild(i).position.y, 3);
 		}
 		Assert.Equal(0.3f, Landscape.Find().GetHeight(new Vector3(0, 0, -7)), 3);
 	}
@@ -368,5 +376,17 @@ public class CampaignTests : GameTest {
 		Run("frames 2", "click StartButton", "seconds 0.5", "click BombButton", "seconds 0.5");
 		Assert.Contains("AchievementText: Tank buster", Show());
 		Assert.Equal(1f, PlayerPrefs.GetFloat("TankBuster"));
+	}
+
+	[Fact]
+	public void AFragIsCountedOnceWhenTheMissionHoldsTwoScenarios() {
+		Start();
+		Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
+		AndroidJavaObject.AnswerPaid();
+		Run("click UpgradeButton", "frames 2", "click ContinueButton", "frames 2");
+		Run("click StartButton", "seconds 0.8", "click BombButton", "seconds 0.5");
+		Assert.Null(Find<Unit>("FlakGun"));
+		Assert.DoesNotContain("Tank buster", Show());
+		Assert.Equal(0f, PlayerPrefs.GetFloat("TankBuster"));
 	}
 }
