@@ -380,10 +380,7 @@ public class CampaignTests : GameTest {
 
 	[Fact]
 	public void AFragIsCountedOnceWhenTheMissionHoldsTwoScenarios() {
-		Start();
-		Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
-		AndroidJavaObject.AnswerPaid();
-		Run("click UpgradeButton", "frames 2", "click ContinueButton", "frames 2");
+		StartMission(TRANSPORT);
 		Run("click StartButton", "seconds 0.8", "click BombButton", "seconds 0.5");
 		Assert.Null(Find<Unit>("FlakGun"));
 		Assert.DoesNotContain("Tank buster", Show());
