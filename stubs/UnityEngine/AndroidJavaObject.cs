@@ -3,12 +3,11 @@
 // a purchase fails and a restore finds nothing. Its answers come on a following frame as messages
 // to the GameObject IABAndroidManager, as the plug-in's do. Only a test's own call to AnswerPaid
 // makes it answer paid. Any other Java class does nothing and returns defaults.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	public class AndroidJavaObject : IDisposable {
+	public class AndroidJavaObject {
 		const string BILLING_PLUGIN = "com.prime31.IABPlugin";
 		const string MANAGER = "IABAndroidManager";
 		static bool paid;
@@ -70,15 +69,8 @@ namespace UnityEngine {
 			return default(T);
 		}
 
-		public T Get<T>(string fieldName) {
-			return default(T);
-		}
-
 		public T GetStatic<T>(string fieldName) {
 			return default(T);
-		}
-
-		public void CallStatic(string methodName, params object[] args) {
 		}
 
 		public T CallStatic<T>(string methodName, params object[] args) {
@@ -86,9 +78,6 @@ namespace UnityEngine {
 				return (T)(object)new AndroidJavaObject(BILLING_PLUGIN);
 			}
 			return default(T);
-		}
-
-		public void Dispose() {
 		}
 	}
 

@@ -8,22 +8,11 @@ namespace UnityEngine {
 		ReachableViaLocalAreaNetwork
 	}
 
-	public enum RuntimePlatform {
-		OSXEditor,
-		OSXPlayer,
-		WindowsPlayer,
-		WindowsEditor,
-		IPhonePlayer,
-		Android
-	}
-
 	public static class Application {
 		public static int loadedLevel { get; internal set; } = -1;
 		public static string loadedLevelName { get; internal set; } = "";
 		/// <summary>Set by the host: the kind of network the device has.</summary>
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-		public static bool isEditor { get; set; }
 		public static int quitCount { get; private set; }
 
 		/// <summary>The level is loaded at the end of the frame, as the engine does.</summary>

@@ -6,10 +6,7 @@ namespace UnityEngine {
 
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public class ContextMenu : Attribute {
-		public readonly string menuItem;
-
 		public ContextMenu(string name) {
-			menuItem = name;
 		}
 	}
 
@@ -19,16 +16,7 @@ namespace UnityEngine {
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute {
-		public readonly Type m_Type0;
-
 		public RequireComponent(Type requiredComponent) {
-			m_Type0 = requiredComponent;
-		}
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public class AddComponentMenu : Attribute {
-		public AddComponentMenu(string menuName) {
 		}
 	}
 

@@ -5,9 +5,7 @@ using System;
 namespace UnityEngine {
 
 	public enum AudioRolloffMode {
-		Logarithmic,
-		Linear,
-		Custom
+		Linear
 	}
 
 	/// <summary>A silent clip of a given length.</summary>
@@ -20,7 +18,6 @@ namespace UnityEngine {
 		public float volume = 1;
 		public float pitch = 1;
 		public bool loop;
-		public bool mute;
 		public bool playOnAwake = true;
 		public int priority = 128;
 		public AudioRolloffMode rolloffMode;
@@ -60,19 +57,11 @@ namespace UnityEngine {
 			}
 		}
 
-		public void Pause() {
-			playing = false;
-		}
-
 		public void PlayOneShot(AudioClip clip) {
-		}
-
-		public void PlayOneShot(AudioClip clip, float volumeScale) {
 		}
 	}
 
 	public class AudioListener : Behaviour {
 		public static float volume { get; set; } = 1;
-		public static bool pause { get; set; }
 	}
 }

@@ -7,10 +7,6 @@ namespace UnityEngine {
 		public float orthographicSize = 5;
 		public float fieldOfView = 60;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000;
-		public float depth;
-		public int cullingMask = -1;
-		public Color backgroundColor = Color.black;
 
 		/// <summary>The first enabled camera tagged MainCamera.</summary>
 		public static Camera main {
@@ -57,13 +53,6 @@ namespace UnityEngine {
 			float h = HalfHeight(local.z);
 			float u = local.x / (h * aspect), v = local.y / h;
 			return new Vector3((u + 1) * 0.5f * Screen.width, (v + 1) * 0.5f * Screen.height, local.z);
-		}
-
-		public Vector3 ScreenToWorldPoint(Vector3 position) {
-			Transform t = transform;
-			float h = HalfHeight(position.z);
-			float u = (position.x / Screen.width) * 2 - 1, v = (position.y / Screen.height) * 2 - 1;
-			return t.position + t.rotation * new Vector3(u * h * aspect, v * h, position.z);
 		}
 	}
 

@@ -1,12 +1,10 @@
 // Engine stand-in: not the engine, plain own code that lets this project's scripts run here.
 // Colliders: bounds in world space, overlap tests for triggers and OverlapSphere, ray tests.
-using System;
 
 namespace UnityEngine {
 
 	public class Collider : Component {
 		[SerializeField] bool m_Enabled = true;
-		public bool isTrigger;
 
 		public bool enabled {
 			get {return m_Enabled;}
@@ -40,13 +38,7 @@ namespace UnityEngine {
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) {
 			float d;
 			hitInfo = new RaycastHit();
-			if (enabled && bounds.IntersectRay(ray, out d) && d <= distance) {
-				hitInfo.point = ray.GetPoint(d);
-				hitInfo.distance = d;
-				hitInfo.collider = this;
-				return true;
-			}
-			return false;
+			return enabled && bounds.IntersectRay(ray, out d) && d <= distance;
 		}
 	}
 
@@ -108,12 +100,5 @@ namespace UnityEngine {
 	}
 
 	public struct RaycastHit {
-		public Vector3 point;
-		public float distance;
-		public Collider collider;
-
-		public Transform transform {
-			get {return collider != null ? collider.transform : null;}
-		}
 	}
 }

@@ -22,35 +22,10 @@ namespace UnityEngine {
 
 		public string tag {
 			get {return gameObjectRef.tag;}
-			set {gameObjectRef.tag = value;}
 		}
 
 		public Renderer renderer {
 			get {return GetComponent<Renderer>();}
-		}
-
-		public Collider collider {
-			get {return GetComponent<Collider>();}
-		}
-
-		public AudioSource audio {
-			get {return GetComponent<AudioSource>();}
-		}
-
-		public Camera camera {
-			get {return GetComponent<Camera>();}
-		}
-
-		public NetworkView networkView {
-			get {return GetComponent<NetworkView>();}
-		}
-
-		public ParticleSystem particleSystem {
-			get {return GetComponent<ParticleSystem>();}
-		}
-
-		public bool CompareTag(string tag) {
-			return gameObjectRef.tag == tag;
 		}
 
 		public Component GetComponent(Type type) {
@@ -61,20 +36,8 @@ namespace UnityEngine {
 			return gameObjectRef.GetComponent<T>();
 		}
 
-		public Component GetComponent(string type) {
-			return gameObjectRef.GetComponent(type);
-		}
-
-		public Component[] GetComponents(Type type) {
-			return gameObjectRef.GetComponents(type);
-		}
-
 		public T[] GetComponents<T>() {
 			return gameObjectRef.GetComponents<T>();
-		}
-
-		public Component GetComponentInChildren(Type type) {
-			return gameObjectRef.GetComponentInChildren(type);
 		}
 
 		public T GetComponentInChildren<T>() {
@@ -85,28 +48,12 @@ namespace UnityEngine {
 			return gameObjectRef.GetComponentsInChildren(type);
 		}
 
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) {
-			return gameObjectRef.GetComponentsInChildren(type, includeInactive);
-		}
-
 		public T[] GetComponentsInChildren<T>() {
 			return gameObjectRef.GetComponentsInChildren<T>();
 		}
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) {
 			return gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void SendMessage(string methodName) {
-			gameObjectRef.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value) {
-			gameObjectRef.SendMessage(methodName, value);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options) {
-			gameObjectRef.SendMessage(methodName, value, options);
 		}
 	}
 

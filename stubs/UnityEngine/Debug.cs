@@ -7,29 +7,8 @@ namespace UnityEngine {
 			Engine.log(message == null ? "Null" : message.ToString());
 		}
 
-		public static void Log(object message, Object context) {
-			Log(message);
-		}
-
-		public static void LogWarning(object message) {
-			Engine.log("[warning] " + message);
-		}
-
 		public static void LogError(object message) {
 			Engine.log("[error] " + message);
-		}
-
-		public static void LogException(System.Exception exception) {
-			Engine.log("[exception] " + exception);
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end) {
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) {
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir) {
 		}
 	}
 

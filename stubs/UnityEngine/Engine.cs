@@ -36,7 +36,7 @@ namespace UnityEngine {
 		class Timer {
 			public MonoBehaviour target;
 			public string method;
-			public float time, repeat;
+			public float time;
 		}
 
 		// ---- host API ----
@@ -67,7 +67,6 @@ namespace UnityEngine {
 			ProcessDestroys(true);
 			Application.loadedLevelName = name;
 			Application.loadedLevel = sceneNames.IndexOf(name);
-			Time.timeSinceLevelLoadStart = Time.time;
 			Build(build);
 			SendToAll("OnLevelWasLoaded", Application.loadedLevel);
 		}
@@ -100,7 +99,6 @@ namespace UnityEngine {
 		public static void Step(float dt) {
 			Time.frameCount++;
 			Time.realtimeSinceStartup += dt;
-			Time.unscaledDeltaTime = dt;
 			float scaled = dt * Time.timeScale;
 			Input.BeginFrame();
 			foreach (Action action in later.ToArray()) {
@@ -400,16 +398,12 @@ namespace UnityEngine {
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat) {
-			timers.Add(new Timer {target = target, method = method, time = Time.time + time, repeat = repeat});
+		internal static void AddInvoke(MonoBehaviour target, string method, float time) {
+			timers.Add(new Timer {target = target, method = method, time = Time.time + time});
 		}
 
 		internal static void CancelInvoke(MonoBehaviour target, string method) {
 			timers.RemoveAll(t => t.target == target && (method == null || t.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour target, string method) {
-			return timers.Exists(t => t.target == target && t.method == method);
 		}
 
 		static void RunTimers() {
@@ -417,11 +411,7 @@ namespace UnityEngine {
 				if (t.time > Time.time || !timers.Contains(t)) {
 					continue;
 				}
-				if (t.repeat > 0) {
-					t.time += t.repeat;
-				} else {
-					timers.Remove(t);
-				}
+				timers.Remove(t);
 				if (!t.target.destroyed) {
 					Send(t.target, t.method, null);
 				}

@@ -15,16 +15,7 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") {
-		}
-
 		public GameObject(string name) : this(name, true) {
-		}
-
-		public GameObject(string name, params Type[] components) : this(name, true) {
-			foreach (Type t in components) {
-				AddComponent(t);
-			}
 		}
 
 		internal GameObject(string name, bool register) {
@@ -73,16 +64,6 @@ namespace UnityEngine {
 		/// <summary>The object's own active flag (the engine's old API).</summary>
 		public bool active {
 			get {return activeSelfFlag;}
-			set {SetActive(value);}
-		}
-
-		public void SetActive(bool value) {
-			if (activeSelfFlag == value) {
-				return;
-			}
-			var before = Engine.ActiveStates(this);
-			activeSelfFlag = value;
-			Engine.ApplyActiveChange(before);
 		}
 
 		public void SetActiveRecursively(bool state) {
@@ -96,10 +77,6 @@ namespace UnityEngine {
 			for (int i = 0; i < t.childCount; i++) {
 				SetFlagRecursively(t.GetChild(i), state);
 			}
-		}
-
-		public bool CompareTag(string tag) {
-			return this.tag == tag;
 		}
 
 		public Component AddComponent(Type componentType) {
@@ -125,15 +102,6 @@ namespace UnityEngine {
 		public T GetComponent<T>() {
 			object c = GetComponent(typeof(T));
 			return c == null ? default(T) : (T)c;
-		}
-
-		public Component GetComponent(string type) {
-			foreach (Component c in components) {
-				if (c.GetType().Name == type && !c.destroyed) {
-					return c;
-				}
-			}
-			return null;
 		}
 
 		public Component[] GetComponents(Type type) {
@@ -193,14 +161,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public void SendMessage(string methodName) {
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value) {
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
 			bool received = false;
 			foreach (Component c in components.ToArray()) {
@@ -220,10 +180,6 @@ namespace UnityEngine {
 				}
 			}
 			return null;
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag) {
-			return FindWithTag(tag);
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) {

@@ -1,6 +1,5 @@
 // Engine stand-in: Matrix4x4 (not the engine; plain own code written for this project's scripts).
 using System;
-using System.Globalization;
 
 namespace UnityEngine {
 	/// <summary>4x4 transform matrix; fields are mRowColumn, points are columns (M * p).</summary>
@@ -62,35 +61,8 @@ namespace UnityEngine {
 			}
 		}
 
-		public static Matrix4x4 zero { get { return new Matrix4x4(); } }
-
-		public static Matrix4x4 identity {
-			get {
-				Matrix4x4 m = new Matrix4x4();
-				m.m00 = m.m11 = m.m22 = m.m33 = 1f;
-				return m;
-			}
-		}
-
-		public Vector4 GetColumn(int i) { return new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]); }
-		public Vector4 GetRow(int i) { return new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]); }
-
 		public void SetColumn(int i, Vector4 v) {
 			this[0, i] = v.x; this[1, i] = v.y; this[2, i] = v.z; this[3, i] = v.w;
-		}
-
-		public void SetRow(int i, Vector4 v) {
-			this[i, 0] = v.x; this[i, 1] = v.y; this[i, 2] = v.z; this[i, 3] = v.w;
-		}
-
-		public Matrix4x4 transpose {
-			get {
-				Matrix4x4 t = new Matrix4x4();
-				for (int r = 0; r < 4; r++)
-					for (int c = 0; c < 4; c++)
-						t[r, c] = this[c, r];
-				return t;
-			}
 		}
 
 		public Matrix4x4 inverse { get { return Inverse(this); } }
@@ -105,12 +77,6 @@ namespace UnityEngine {
 			m.SetColumn(1, new Vector4(y.x, y.y, y.z, 0f));
 			m.SetColumn(2, new Vector4(z.x, z.y, z.z, 0f));
 			m.SetColumn(3, new Vector4(pos.x, pos.y, pos.z, 1f));
-			return m;
-		}
-
-		public static Matrix4x4 Scale(Vector3 v) {
-			Matrix4x4 m = new Matrix4x4();
-			m.m00 = v.x; m.m11 = v.y; m.m22 = v.z; m.m33 = 1f;
 			return m;
 		}
 
@@ -150,63 +116,6 @@ namespace UnityEngine {
 			float pw = m30 * v.x + m31 * v.y + m32 * v.z + m33;
 			pw = 1f / pw;
 			return new Vector3(px * pw, py * pw, pz * pw);
-		}
-
-		/// <summary>Transforms a point by the affine part only.</summary>
-		public Vector3 MultiplyPoint3x4(Vector3 v) {
-			return new Vector3(
-				m00 * v.x + m01 * v.y + m02 * v.z + m03,
-				m10 * v.x + m11 * v.y + m12 * v.z + m13,
-				m20 * v.x + m21 * v.y + m22 * v.z + m23);
-		}
-
-		/// <summary>Transforms a direction (no translation).</summary>
-		public Vector3 MultiplyVector(Vector3 v) {
-			return new Vector3(
-				m00 * v.x + m01 * v.y + m02 * v.z,
-				m10 * v.x + m11 * v.y + m12 * v.z,
-				m20 * v.x + m21 * v.y + m22 * v.z);
-		}
-
-		public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs) {
-			Matrix4x4 m = new Matrix4x4();
-			for (int r = 0; r < 4; r++)
-				for (int c = 0; c < 4; c++)
-					m[r, c] = lhs[r, 0] * rhs[0, c] + lhs[r, 1] * rhs[1, c] + lhs[r, 2] * rhs[2, c] + lhs[r, 3] * rhs[3, c];
-			return m;
-		}
-
-		public static Vector4 operator *(Matrix4x4 lhs, Vector4 v) {
-			return new Vector4(
-				lhs.m00 * v.x + lhs.m01 * v.y + lhs.m02 * v.z + lhs.m03 * v.w,
-				lhs.m10 * v.x + lhs.m11 * v.y + lhs.m12 * v.z + lhs.m13 * v.w,
-				lhs.m20 * v.x + lhs.m21 * v.y + lhs.m22 * v.z + lhs.m23 * v.w,
-				lhs.m30 * v.x + lhs.m31 * v.y + lhs.m32 * v.z + lhs.m33 * v.w);
-		}
-
-		public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs) {
-			return lhs.GetColumn(0) == rhs.GetColumn(0) && lhs.GetColumn(1) == rhs.GetColumn(1)
-				&& lhs.GetColumn(2) == rhs.GetColumn(2) && lhs.GetColumn(3) == rhs.GetColumn(3);
-		}
-
-		public static bool operator !=(Matrix4x4 lhs, Matrix4x4 rhs) { return !(lhs == rhs); }
-
-		public override bool Equals(object other) {
-			if (!(other is Matrix4x4)) return false;
-			Matrix4x4 m = (Matrix4x4)other;
-			for (int i = 0; i < 16; i++)
-				if (!this[i].Equals(m[i])) return false;
-			return true;
-		}
-
-		public override int GetHashCode() {
-			return GetColumn(0).GetHashCode() ^ (GetColumn(1).GetHashCode() << 2) ^ (GetColumn(2).GetHashCode() >> 2) ^ (GetColumn(3).GetHashCode() >> 1);
-		}
-
-		public override string ToString() {
-			return string.Format(CultureInfo.InvariantCulture,
-				"{0:F5}\t{1:F5}\t{2:F5}\t{3:F5}\n{4:F5}\t{5:F5}\t{6:F5}\t{7:F5}\n{8:F5}\t{9:F5}\t{10:F5}\t{11:F5}\n{12:F5}\t{13:F5}\t{14:F5}\t{15:F5}\n",
-				m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33);
 		}
 	}
 }

@@ -4,11 +4,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		public void Invoke(string methodName, float time) {
-			Engine.AddInvoke(this, methodName, time, -1);
-		}
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate) {
-			Engine.AddInvoke(this, methodName, time, repeatRate);
+			Engine.AddInvoke(this, methodName, time);
 		}
 
 		public void CancelInvoke() {
@@ -17,14 +13,6 @@ namespace UnityEngine {
 
 		public void CancelInvoke(string methodName) {
 			Engine.CancelInvoke(this, methodName);
-		}
-
-		public bool IsInvoking(string methodName) {
-			return Engine.IsInvoking(this, methodName);
-		}
-
-		public static void print(object message) {
-			Debug.Log(message);
 		}
 	}
 }

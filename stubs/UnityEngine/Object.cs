@@ -90,14 +90,6 @@ namespace UnityEngine {
 			return new List<Object>(Engine.FindAll(type)).ToArray();
 		}
 
-		public static T FindObjectOfType<T>() where T : Object {
-			return (T)FindObjectOfType(typeof(T));
-		}
-
-		public static Object Instantiate(Object original) {
-			return Clone(original, null, null);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			return Clone(original, position, rotation);
 		}

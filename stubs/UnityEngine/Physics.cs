@@ -5,8 +5,6 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public static class Physics {
-		public const int DefaultRaycastLayers = -5;
-
 		static List<Collider> ActiveColliders() {
 			var list = new List<Collider>();
 			foreach (Object o in Engine.FindAll(typeof(Collider))) {
@@ -20,10 +18,6 @@ namespace UnityEngine {
 
 		internal static void Step() {
 			Engine.CheckTriggers(ActiveColliders());
-		}
-
-		public static Collider[] OverlapSphere(Vector3 position, float radius) {
-			return OverlapSphere(position, radius, DefaultRaycastLayers);
 		}
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) {

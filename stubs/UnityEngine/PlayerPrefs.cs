@@ -135,15 +135,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public static void DeleteAll() {
-			store.Clear();
-			Save();
-		}
-
-		public static void Save(bool now) {
-			Save();
-		}
-
 		/// <summary>Host: every key and value, for the host's prefs command.</summary>
 		public static IEnumerable<KeyValuePair<string, object>> All() {
 			return new Dictionary<string, object>(store);

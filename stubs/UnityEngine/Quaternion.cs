@@ -19,33 +19,11 @@ namespace UnityEngine {
 			this.w = w;
 		}
 
-		public float this[int index] {
-			get {
-				switch (index) {
-					case 0: return x;
-					case 1: return y;
-					case 2: return z;
-					case 3: return w;
-					default: throw new IndexOutOfRangeException("Invalid Quaternion index!");
-				}
-			}
-			set {
-				switch (index) {
-					case 0: x = value; break;
-					case 1: y = value; break;
-					case 2: z = value; break;
-					case 3: w = value; break;
-					default: throw new IndexOutOfRangeException("Invalid Quaternion index!");
-				}
-			}
-		}
-
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-		/// <summary>Euler angles in degrees, each in 0..360; setting it is Euler(value).</summary>
+		/// <summary>Euler angles in degrees, each in 0..360.</summary>
 		public Vector3 eulerAngles {
 			get { return ToEuler(this); }
-			set { this = Euler(value); }
 		}
 
 		public static float Dot(Quaternion a, Quaternion b) {
@@ -228,10 +206,6 @@ namespace UnityEngine {
 			Vector3 t = Vector3.Cross(q, point) * 2f;
 			return point + t * rotation.w + Vector3.Cross(q, t);
 		}
-
-		/// <summary>Same rotation, like the engine: the dot product is within 1e-6 of 1.</summary>
-		public static bool operator ==(Quaternion lhs, Quaternion rhs) { return Dot(lhs, rhs) > 1f - kEpsilon; }
-		public static bool operator !=(Quaternion lhs, Quaternion rhs) { return !(lhs == rhs); }
 
 		/// <summary>Exact equality of the components.</summary>
 		public override bool Equals(object other) {

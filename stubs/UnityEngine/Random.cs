@@ -4,16 +4,11 @@ using System;
 namespace UnityEngine {
 	/// <summary>The engine's random numbers: one generator, re-created when seed is set.</summary>
 	public sealed class Random {
-		static int s_Seed = Environment.TickCount;
-		static System.Random s_Rng = new System.Random(s_Seed);
+		static System.Random s_Rng = new System.Random(Environment.TickCount);
 
-		/// <summary>The last seed set; setting it restarts the sequence.</summary>
+		/// <summary>Setting it restarts the sequence.</summary>
 		public static int seed {
-			get { return s_Seed; }
-			set {
-				s_Seed = value;
-				s_Rng = new System.Random(value);
-			}
+			set { s_Rng = new System.Random(value); }
 		}
 
 		/// <summary>A number in 0..1, both ends included.</summary>
@@ -39,17 +34,6 @@ namespace UnityEngine {
 				while (true) {
 					Vector3 p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
 					if (p.sqrMagnitude <= 1f) return p;
-				}
-			}
-		}
-
-		/// <summary>A point on the sphere of radius 1.</summary>
-		public static Vector3 onUnitSphere {
-			get {
-				while (true) {
-					Vector3 p = insideUnitSphere;
-					float sqr = p.sqrMagnitude;
-					if (sqr > 1e-4f) return p / (float)Math.Sqrt(sqr);
 				}
 			}
 		}

@@ -1,5 +1,4 @@
 // Engine stand-in: Ray (not the engine; plain own code written for this project's scripts).
-using System;
 
 namespace UnityEngine {
 	/// <summary>Half-line from origin along a unit direction.</summary>
@@ -15,21 +14,10 @@ namespace UnityEngine {
 
 		public Vector3 origin {
 			get { return m_Origin; }
-			set { m_Origin = value; }
 		}
 
 		public Vector3 direction {
 			get { return m_Direction; }
-			set { m_Direction = value.normalized; }
-		}
-
-		/// <summary>The point distance units along the ray.</summary>
-		public Vector3 GetPoint(float distance) {
-			return m_Origin + m_Direction * distance;
-		}
-
-		public override string ToString() {
-			return "Origin: " + m_Origin + ", Dir: " + m_Direction;
 		}
 	}
 }

@@ -1,6 +1,4 @@
 // Engine stand-in: Rect (not the engine; plain own code written for this project's scripts).
-using System;
-using System.Globalization;
 
 namespace UnityEngine {
 	/// <summary>Axis-aligned rectangle from (x, y) with width and height.</summary>
@@ -17,81 +15,9 @@ namespace UnityEngine {
 			m_Height = height;
 		}
 
-		public static Rect MinMaxRect(float left, float top, float right, float bottom) {
-			return new Rect(left, top, right - left, bottom - top);
-		}
-
-		public float x { get { return m_XMin; } set { m_XMin = value; } }
-		public float y { get { return m_YMin; } set { m_YMin = value; } }
-		public float width { get { return m_Width; } set { m_Width = value; } }
-		public float height { get { return m_Height; } set { m_Height = value; } }
-
-		public Vector2 center {
-			get { return new Vector2(x + m_Width / 2f, y + m_Height / 2f); }
-			set {
-				m_XMin = value.x - m_Width / 2f;
-				m_YMin = value.y - m_Height / 2f;
-			}
-		}
-
-		/// <summary>Moves the left edge, keeping the right one.</summary>
-		public float xMin {
-			get { return m_XMin; }
-			set {
-				float oldxmax = xMax;
-				m_XMin = value;
-				m_Width = oldxmax - m_XMin;
-			}
-		}
-
-		/// <summary>Moves the bottom (lower y) edge, keeping the other one.</summary>
-		public float yMin {
-			get { return m_YMin; }
-			set {
-				float oldymax = yMax;
-				m_YMin = value;
-				m_Height = oldymax - m_YMin;
-			}
-		}
-
-		public float xMax {
-			get { return m_Width + m_XMin; }
-			set { m_Width = value - m_XMin; }
-		}
-
-		public float yMax {
-			get { return m_Height + m_YMin; }
-			set { m_Height = value - m_YMin; }
-		}
-
-		/// <summary>True when the point lies inside (min edges included, max edges not).</summary>
-		public bool Contains(Vector2 point) {
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
-		/// <summary>As Contains(Vector2); z is ignored.</summary>
-		public bool Contains(Vector3 point) {
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
-		public static bool operator ==(Rect lhs, Rect rhs) {
-			return lhs.x == rhs.x && lhs.y == rhs.y && lhs.width == rhs.width && lhs.height == rhs.height;
-		}
-
-		public static bool operator !=(Rect lhs, Rect rhs) { return !(lhs == rhs); }
-
-		public override bool Equals(object other) {
-			if (!(other is Rect)) return false;
-			Rect r = (Rect)other;
-			return x.Equals(r.x) && y.Equals(r.y) && width.Equals(r.width) && height.Equals(r.height);
-		}
-
-		public override int GetHashCode() {
-			return x.GetHashCode() ^ (width.GetHashCode() << 2) ^ (y.GetHashCode() >> 2) ^ (height.GetHashCode() >> 1);
-		}
-
-		public override string ToString() {
-			return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-		}
+		public float x { get { return m_XMin; } }
+		public float y { get { return m_YMin; } }
+		public float width { get { return m_Width; } }
+		public float height { get { return m_Height; } }
 	}
 }

@@ -6,22 +6,12 @@ namespace UnityEngine {
 
 	public interface ILocalUser {
 		bool authenticated { get; }
-		string userName { get; }
-		void Authenticate(Action<bool> callback);
 	}
 
 	public static class Social {
 		class LocalUser : ILocalUser {
 			public bool authenticated {
 				get {return false;}
-			}
-
-			public string userName {
-				get {return "";}
-			}
-
-			public void Authenticate(Action<bool> callback) {
-				callback(false);
 			}
 		}
 
@@ -41,9 +31,6 @@ namespace UnityEngine {
 
 		public static void ShowLeaderboardUI() {
 		}
-
-		public static void ShowAchievementsUI() {
-		}
 	}
 
 	/// <summary>The on-screen keyboard; the host types its text.</summary>
@@ -51,7 +38,6 @@ namespace UnityEngine {
 		static TouchScreenKeyboard current;
 		public string text;
 		public bool active;
-		public bool done;
 
 		TouchScreenKeyboard(string text) {
 			this.text = text;
@@ -63,14 +49,6 @@ namespace UnityEngine {
 			return current;
 		}
 
-		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type) {
-			return Open(text);
-		}
-
-		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection) {
-			return Open(text);
-		}
-
 		/// <summary>Host: types into the open keyboard, or closes it when text is null.</summary>
 		public static void Type(string text) {
 			if (current == null || !current.active) {
@@ -78,7 +56,6 @@ namespace UnityEngine {
 			}
 			if (text == null) {
 				current.active = false;
-				current.done = true;
 			} else {
 				current.text = text;
 			}
@@ -87,16 +64,5 @@ namespace UnityEngine {
 		internal static void Reset() {
 			current = null;
 		}
-	}
-
-	public enum TouchScreenKeyboardType {
-		Default,
-		ASCIICapable,
-		NumbersAndPunctuation,
-		URL,
-		NumberPad,
-		PhonePad,
-		NamePhonePad,
-		EmailAddress
 	}
 }

@@ -6,7 +6,6 @@ namespace UnityEngine {
 		static float frameDelta;
 		static float scale = 1;
 		internal static bool inFixedStep;
-		internal static float timeSinceLevelLoadStart;
 
 		/// <summary>Game time; inside FixedUpdate, the time of the fixed step.</summary>
 		public static float time {
@@ -26,8 +25,6 @@ namespace UnityEngine {
 			internal set {frameDelta = value;}
 		}
 
-		public static float unscaledDeltaTime { get; internal set; }
-
 		public static float timeScale {
 			get {return scale;}
 			set {scale = value < 0 ? 0 : value;}
@@ -35,23 +32,17 @@ namespace UnityEngine {
 
 		public static float realtimeSinceStartup { get; internal set; }
 
-		public static float timeSinceLevelLoad {
-			get {return time - timeSinceLevelLoadStart;}
-		}
-
 		public static int frameCount { get; internal set; }
 
 		internal static void Reset() {
 			currentTime = 0;
 			fixedTime = 0;
 			frameDelta = 0;
-			unscaledDeltaTime = 0;
 			scale = 1;
 			fixedDeltaTime = 0.02f;
 			realtimeSinceStartup = 0;
 			frameCount = 0;
 			inFixedStep = false;
-			timeSinceLevelLoadStart = 0;
 		}
 	}
 }

@@ -1,6 +1,5 @@
 // Engine stand-in: not the engine, plain own code that lets this project's scripts run here.
 // Transform: the hierarchy, and local and world placement (positions, rotations, scale).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -47,14 +46,8 @@ namespace UnityEngine {
 			get {return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale);}
 		}
 
-		public Vector3 eulerAngles {
-			get {return rotation.eulerAngles;}
-			set {rotation = Quaternion.Euler(value);}
-		}
-
 		public Vector3 localEulerAngles {
 			get {return m_LocalRotation.eulerAngles;}
-			set {m_LocalRotation = Quaternion.Euler(value);}
 		}
 
 		public Vector3 forward {
@@ -69,7 +62,6 @@ namespace UnityEngine {
 
 		public Vector3 right {
 			get {return rotation * Vector3.right;}
-			set {rotation = Quaternion.FromToRotation(Vector3.right, value);}
 		}
 
 		/// <summary>Setting the parent keeps the world placement, as the engine's parent property does.</summary>
@@ -82,10 +74,6 @@ namespace UnityEngine {
 				position = p;
 				rotation = r;
 			}
-		}
-
-		public void SetParent(Transform parent) {
-			this.parent = parent;
 		}
 
 		internal void SetParentRaw(Transform value) {
@@ -141,21 +129,6 @@ namespace UnityEngine {
 			return null;
 		}
 
-		public bool IsChildOf(Transform parent) {
-			for (Transform t = this; t != null; t = t.m_Parent) {
-				if (t == parent) {
-					return true;
-				}
-			}
-			return false;
-		}
-
-		public void DetachChildren() {
-			foreach (Transform child in children.ToArray()) {
-				child.parent = null;
-			}
-		}
-
 		public Vector3 TransformPoint(Vector3 point) {
 			return position + rotation * Vector3.Scale(lossyScale, point);
 		}
@@ -170,28 +143,12 @@ namespace UnityEngine {
 			return b == 0 ? 0 : a / b;
 		}
 
-		public Vector3 TransformDirection(Vector3 direction) {
-			return rotation * direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction) {
-			return Quaternion.Inverse(rotation) * direction;
-		}
-
 		public Matrix4x4 localToWorldMatrix {
 			get {return Matrix4x4.TRS(position, rotation, lossyScale);}
 		}
 
 		public Matrix4x4 worldToLocalMatrix {
 			get {return localToWorldMatrix.inverse;}
-		}
-
-		public void Translate(Vector3 translation) {
-			Translate(translation, Space.Self);
-		}
-
-		public void Translate(Vector3 translation, Space relativeTo) {
-			position += relativeTo == Space.World ? translation : rotation * translation;
 		}
 
 		public void Rotate(Vector3 eulerAngles) {
@@ -211,38 +168,10 @@ namespace UnityEngine {
 			Rotate(new Vector3(x, y, z), Space.Self);
 		}
 
-		public void Rotate(Vector3 axis, float angle) {
-			Rotate(axis, angle, Space.Self);
-		}
-
-		public void Rotate(Vector3 axis, float angle, Space relativeTo) {
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			if (relativeTo == Space.Self) {
-				m_LocalRotation = m_LocalRotation * q;
-			} else {
-				rotation = q * rotation;
-			}
-		}
-
 		public void RotateAround(Vector3 point, Vector3 axis, float angle) {
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			position = point + q * (position - point);
 			rotation = q * rotation;
-		}
-
-		public void LookAt(Vector3 worldPosition) {
-			LookAt(worldPosition, Vector3.up);
-		}
-
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp) {
-			Vector3 d = worldPosition - position;
-			if (d != Vector3.zero) {
-				rotation = Quaternion.LookRotation(d, worldUp);
-			}
-		}
-
-		public void LookAt(Transform target) {
-			LookAt(target.position);
 		}
 	}
 }

@@ -17,26 +17,12 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) {
-			this.x = x;
-			this.y = y;
-			z = 0f;
-		}
-
 		public float this[int index] {
 			get {
 				switch (index) {
 					case 0: return x;
 					case 1: return y;
 					case 2: return z;
-					default: throw new IndexOutOfRangeException("Invalid Vector3 index!");
-				}
-			}
-			set {
-				switch (index) {
-					case 0: x = value; break;
-					case 1: y = value; break;
-					case 2: z = value; break;
 					default: throw new IndexOutOfRangeException("Invalid Vector3 index!");
 				}
 			}
@@ -55,30 +41,11 @@ namespace UnityEngine {
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { return Normalize(this); } }
 
-		public void Set(float newX, float newY, float newZ) {
-			x = newX;
-			y = newY;
-			z = newZ;
-		}
-
-		public void Normalize() {
-			this = Normalize(this);
-		}
-
-		public void Scale(Vector3 scale) {
-			x *= scale.x;
-			y *= scale.y;
-			z *= scale.z;
-		}
-
 		/// <summary>Unit vector of value, or zero when it is too short.</summary>
 		public static Vector3 Normalize(Vector3 value) {
 			float mag = value.magnitude;
 			return mag > kEpsilon ? value / mag : zero;
 		}
-
-		public static float Magnitude(Vector3 a) { return a.magnitude; }
-		public static float SqrMagnitude(Vector3 a) { return a.sqrMagnitude; }
 
 		public static Vector3 Scale(Vector3 a, Vector3 b) {
 			return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
@@ -99,12 +66,6 @@ namespace UnityEngine {
 		/// <summary>Angle between the two directions in degrees (0..180).</summary>
 		public static float Angle(Vector3 from, Vector3 to) {
 			return (float)Math.Acos(Mathf.Clamp(Dot(from.normalized, to.normalized), -1f, 1f)) * Mathf.Rad2Deg;
-		}
-
-		public static Vector3 Project(Vector3 vector, Vector3 onNormal) {
-			float sqr = Dot(onNormal, onNormal);
-			if (sqr < Mathf.Epsilon) return zero;
-			return onNormal * (Dot(vector, onNormal) / sqr);
 		}
 
 		public static Vector3 ClampMagnitude(Vector3 vector, float maxLength) {
@@ -139,19 +100,8 @@ namespace UnityEngine {
 			return Quaternion.AngleAxis(angle, axis) * (from / fromMag) * mag;
 		}
 
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta) {
-			Vector3 delta = target - current;
-			float mag = delta.magnitude;
-			if (mag <= maxDistanceDelta || mag == 0f) return target;
-			return current + delta / mag * maxDistanceDelta;
-		}
-
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime) {
 			return SmoothDamp(current, target, ref currentVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
-		}
-
-		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed) {
-			return SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
 		}
 
 		/// <summary>Critically damped spring towards target; never overshoots it.</summary>
@@ -197,10 +147,6 @@ namespace UnityEngine {
 
 		public override string ToString() {
 			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
-
-		public string ToString(string format) {
-			return "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) + ", " + z.ToString(format, CultureInfo.InvariantCulture) + ")";
 		}
 	}
 }
