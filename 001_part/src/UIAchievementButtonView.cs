@@ -9,21 +9,11 @@ public class UIAchievementButtonView : UIView
 	public UIText titleLabel;
 	public UIProgressBar progressBar;
 
-	public bool completed {
-		get; private set;
-	}
-
-	public string title {
-		get; private set;
-	}
-
 	public float progress {
 		get; private set;
 	}
 
 	public void SetComplete(string title, Texture icon) {
-		completed = true;
-		this.title = title;
 		progress = 1f;
 		texture = icon;
 		if (titleLabel != null) {
@@ -35,8 +25,6 @@ public class UIAchievementButtonView : UIView
 	}
 
 	public void SetProgress(float progress) {
-		completed = false;
-		title = string.Empty;
 		this.progress = progress;
 		if (titleLabel != null)
 			titleLabel.show = false;

@@ -43,9 +43,6 @@ public class UIController : AObject
 	public virtual void ViewDidAppear() {
 	}
 
-	public virtual void ViewWillDisappear() {
-	}
-
 	public virtual void ViewDidDisappear() {
 	}
 }

@@ -9,17 +9,12 @@ public class UIElement : AObject, UIEventListener
 {
 	public UIView view;
 
-	/// <summary>
-	/// Elements of higher depth get a touch first where they overlap.
-	/// </summary>
-	public int depth;
-
 	bool hidden;
 	bool disabled;
 	bool started;
 
 	public int order {
-		get {return depth;}
+		get {return 0;}
 	}
 
 	public bool disable {

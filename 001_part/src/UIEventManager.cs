@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The one touch event source, on the UI camera. Each frame it turns the mouse (one finger) into a
 /// UITouch and casts the camera's ray through it. A touch that begins goes to the listeners hit by
-/// the ray, highest order first, until one takes it; that one then gets the touch's moves and its
-/// end, wherever the finger goes.
+/// the ray, in the order they were added, until one takes it; that one then gets the touch's moves
+/// and its end, wherever the finger goes.
 /// </summary>
 public class UIEventManager : MonoBehaviour, UIEventSource
 {
@@ -81,9 +81,6 @@ public class UIEventManager : MonoBehaviour, UIEventSource
 		return touch;
 	}
 
-	/// <summary>
-	/// Listeners of equal order are asked in the order they were added.
-	/// </summary>
 	void Begin(UITouch touch) {
 		target = null;
 		List<UIEventListener> hits = new List<UIEventListener>();
@@ -91,12 +88,8 @@ public class UIEventManager : MonoBehaviour, UIEventSource
 			// Skips listeners destroyed without being removed.
 			if (listener is Object && (Object)listener == null)
 				continue;
-			if (listener.Contains(touch.ray)) {
-				int i = hits.Count;
-				while (i > 0 && hits[i - 1].order < listener.order)
-					i--;
-				hits.Insert(i, listener);
-			}
+			if (listener.Contains(touch.ray))
+				hits.Add(listener);
 		}
 		foreach (UIEventListener listener in hits) {
 			if (listener.SetEvent(touch)) {

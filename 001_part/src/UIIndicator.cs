@@ -7,15 +7,10 @@ public class UIIndicator : UIElement
 {
 	public UIView[] stateViews = new UIView[0];
 
-	public int state {
-		get; private set;
-	}
-
 	/// <summary>
 	/// A state with no view of its own hides them all.
 	/// </summary>
 	public void SetState(int value) {
-		state = value;
 		for (int i = 0; i < stateViews.Length; i++) {
 			stateViews[i].show = i == value;
 		}

@@ -7,12 +7,8 @@ public class UIMultiplayerButtonView : UIView
 {
 	public UIText titleLabel;
 
-	string titleText = string.Empty;
-
 	public string title {
-		get {return titleText;}
 		set {
-			titleText = value;
 			if (titleLabel != null)
 				titleLabel.text = value;
 		}

@@ -7,12 +7,7 @@ public class UISlide : UIElement
 {
 	public UIView[] slides = new UIView[0];
 
-	public int slide {
-		get; private set;
-	}
-
 	public void SetSlide(int index) {
-		slide = index;
 		for (int i = 0; i < slides.Length; i++) {
 			slides[i].show = i == index;
 		}

@@ -64,9 +64,9 @@ public class UIStatesController : UIController
 	}
 
 	/// <summary>
-	/// Screens in both states stay as they are. The leaving screens are told ViewWillDisappear and
-	/// the coming ones ViewWillAppear, then they are hidden and shown, then told ViewDidDisappear
-	/// and ViewDidAppear. The first change hides the screens of all other states without a call.
+	/// Screens in both states stay as they are. The coming screens are told ViewWillAppear, then the
+	/// leaving ones are hidden and the coming ones shown, then they are told ViewDidDisappear and
+	/// ViewDidAppear. The first change hides the screens of all other states without a call.
 	/// </summary>
 	void Change(State next) {
 		State previous = currentState != null ? Find(currentState) : null;
@@ -93,8 +93,6 @@ public class UIStatesController : UIController
 			}
 		}
 
-		foreach (UIController c in leaving)
-			c.ViewWillDisappear();
 		foreach (UIController c in coming)
 			c.ViewWillAppear();
 
