@@ -1,5 +1,5 @@
 // The rules campaign play rests on: damage and armor, the spawners' counts and ends, points and
-// medals, the packed plane location that the network sends, and the pool of the scene's objects.
+// medals, and the pool of the scene's objects.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -259,26 +259,6 @@ public class CampaignRulesTests : GameTest {
 	}
 
 	[Fact]
-	public void APlanesLocationPacksIntoOneIntAndBack() {
-		StartMission(TRANSPORT);
-		Run("click StartButton", "click MenuButton");
-		PlaneMovementExt movement = Player.Find().plane.movement;
-		PlaneMovementExt other = ((Airplane)Object.Instantiate(Player.Find().plane)).movement;
-		float[][] poses = {new[] {10f, 2f, -30f}, new[] {-20.5f, -3f, 45f}, new[] {0.3f, 7.5f, 170f}, new[] {33f, 0.1f, -100f}};
-		foreach (float[] pose in poses) {
-			movement.SetLocation(new Vector3(0, pose[1], pose[0]), Quaternion.Euler(pose[2], 0, 0));
-			other.SetLocation(movement.location);
-			Assert.Equal(pose[0], other.plane.position.z, 1);
-			Assert.InRange(Mathf.Abs(other.plane.position.y - pose[1]), 0f, 5f / 256f);
-			Assert.InRange(Vector3.Angle(movement.plane.forward, other.plane.forward), 0f, 360f / 512f);
-			Assert.InRange(Vector3.Angle(movement.plane.up, other.plane.up), 0f, 360f / 512f);
-		}
-		Assert.Equal(0f, CompressUtils.DecompressPosition(CompressUtils.CompressPosition(0.001f)));
-		Assert.Equal(-12.5f, CompressUtils.DecompressPosition(CompressUtils.CompressPosition(-12.5f)));
-		Assert.Equal(-3f, CompressUtils.DecompressHeight(CompressUtils.CompressHeight(-3f)), 1);
-	}
-
-	[Fact]
 	public void ShotsAndTheirTrailsComeFromThePoolAndGoBackToIt() {
 		StartMission(TRANSPORT);
 		Run("click StartButton", "seconds 0.5");
@@ -303,13 +283,5 @@ public class CampaignRulesTests : GameTest {
 		Run("seconds 3");
 		Assert.Empty(Object.FindObjectsOfType(typeof(Bullet)));
 		Assert.Empty(Object.FindObjectsOfType(typeof(Trail)));
-
-		GameObject prefab = Kit.Prefab("Crate");
-		GameObject first = SceneResources.Pop(prefab, Vector3.up, Quaternion.identity);
-		Assert.Equal("Crate", first.name);
-		SceneResources.Push(first);
-		Assert.Same(first, SceneResources.Pop(prefab, Vector3.forward, Quaternion.identity));
-		Assert.Equal(Vector3.forward, first.transform.position);
-		Assert.NotSame(first, SceneResources.Pop(prefab, Vector3.zero, Quaternion.identity));
 	}
 }

@@ -129,10 +129,21 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void TheCampaignButtonBlinksUntilAMissionIsCompleted() {
 		Menu();
-		Assert.True(Get<UIView>("CampaignButtonView").isBlinking);
+		Assert.Equal(2, Lit("CampaignButtonView").Count);
 		PlayerPrefs.SetInt("Status[Mission1]", (int)MissionData.Status.Done);
 		Menu();
-		Assert.False(Get<UIView>("CampaignButtonView").isBlinking);
+		Assert.Equal(new HashSet<bool> {true}, Lit("CampaignButtonView"));
+	}
+
+	/// <summary>Whether the view's renderer was on, off or both over a second and a half.</summary>
+	HashSet<bool> Lit(string view) {
+		Renderer r = Get<Renderer>(view);
+		HashSet<bool> seen = new HashSet<bool>();
+		for (int i = 0; i < 45; i++) {
+			Run("frames 1");
+			seen.Add(r.enabled);
+		}
+		return seen;
 	}
 
 	[Fact]

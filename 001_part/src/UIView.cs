@@ -30,10 +30,6 @@ public class UIView : AObject
 		}
 	}
 
-	public bool isBlinking {
-		get {return blinking;}
-	}
-
 	/// <summary>
 	/// Blinks the view's renderer; stopping leaves it on.
 	/// </summary>
