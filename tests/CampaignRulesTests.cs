@@ -8,11 +8,6 @@ using Object = UnityEngine.Object;
 public class CampaignRulesTests : GameTest {
 	const int TUTORIAL = 0, DESTROY = 1, TRANSPORT = 3;
 
-	void StartMission(int mission) {
-		PlayerPrefs.SetInt("Mission", mission);
-		Start("Campaign");
-	}
-
 	static T Find<T>(string name = null) where T : Component {
 		foreach (Object o in Object.FindObjectsOfType(typeof(T))) {
 			if (name == null || o.name == name) {

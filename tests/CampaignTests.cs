@@ -7,12 +7,6 @@ using Object = UnityEngine.Object;
 public class CampaignTests : GameTest {
 	const int TUTORIAL = 0, DESTROY = 1, SURVIVAL = 2, TRANSPORT = 3, FINAL = 4;
 
-	/// <summary>Starts the host on the Campaign scene with the mission MissionData.Load would set.</summary>
-	void StartMission(int mission) {
-		PlayerPrefs.SetInt("Mission", mission);
-		Start("Campaign");
-	}
-
 	static Airplane Plane {
 		get {return Player.Find().plane;}
 	}

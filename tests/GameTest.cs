@@ -28,6 +28,23 @@ public abstract class GameTest : IDisposable {
 		host.Start(scene);
 	}
 
+	/// <summary>
+	/// Starts on the Campaign scene with the mission MissionData.Load would set. The mission that needs
+	/// the full version is reached as a player reaches it: bought on the campaign screen, with the
+	/// billing stand-in told by this test to answer paid.
+	/// </summary>
+	protected void StartMission(int mission) {
+		if (mission == (int)Scenario.Campaign.Mission4) {
+			Start();
+			Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
+			AndroidJavaObject.AnswerPaid();
+			Run("click UpgradeButton", "frames 2", "click ContinueButton");
+			return;
+		}
+		PlayerPrefs.SetInt("Mission", mission);
+		Start("Campaign");
+	}
+
 	/// <summary>Types the commands, one a line, as a player at the host's prompt.</summary>
 	protected void Run(params string[] commands) {
 		foreach (string command in commands) {
