@@ -22,12 +22,12 @@ public class MultikillAchievement : Achievement
 
 	private void OnScenarioLoaded(Scenario scenario)
 	{
+		// Only the scene's own scenario counts: one inside it (an assault inside a mission) would
+		// hear the frags twice, and its end would end the listening.
+		if(scenario!=Scenario.Find())
+			return;
 		scenario.onFinished+=OnScenarioFinished;
 
-		// A scene may hold more scenarios than one (an assault inside a mission): the frags are
-		// heard once.
-		if(fragsController!=null)
-			fragsController.onAddedFragBonus-=OnAddedFragBonus;
 		fragsController=FragsController.Find();
 		if(fragsController!=null)
 			fragsController.onAddedFragBonus+=OnAddedFragBonus;
