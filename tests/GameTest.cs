@@ -28,6 +28,12 @@ public abstract class GameTest : IDisposable {
 		host.Start(scene);
 	}
 
+	/// <summary>Starts on the scene and taps the full-version mission on the campaign screen.</summary>
+	protected void OpenPurchase(string scene = Scenes.BOOT) {
+		Start(scene);
+		Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
+	}
+
 	/// <summary>
 	/// Starts on the Campaign scene with the mission MissionData.Load would set. The mission that needs
 	/// the full version is reached as a player reaches it: bought on the campaign screen, with the
@@ -35,8 +41,7 @@ public abstract class GameTest : IDisposable {
 	/// </summary>
 	protected void StartMission(int mission) {
 		if (mission == (int)Scenario.Campaign.Mission4) {
-			Start();
-			Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
+			OpenPurchase();
 			AndroidJavaObject.AnswerPaid();
 			Run("click UpgradeButton", "frames 2", "click ContinueButton");
 			return;

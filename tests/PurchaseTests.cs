@@ -3,11 +3,6 @@ using Xunit;
 
 /// <summary>The full-version purchase of the IAP mission (Mission4, page 2 of the campaign).</summary>
 public class PurchaseTests : GameTest {
-	void OpenPurchase(string scene = Scenes.BOOT) {
-		Start(scene);
-		Run("frames 2", "click CampaignButton", "click CampaignRight", "click CampaignSlot1");
-	}
-
 	[Fact]
 	public void UnpaidUpgradeShowsConnectingThenFailedAndCancelOrContinueCloseWithoutLoading() {
 		OpenPurchase();
