@@ -65,15 +65,20 @@ public static class MultiplayerScenarios {
 
 	/// <summary>
 	/// Assault on Map2: Green (team 0) spawns at z -20 flying +z and must destroy Red's airfield and
-	/// tank at z 16.5 and 13; Red (team 1) the other way round.
+	/// tank at z 16.5 and 13; Red (team 1) the other way round. The loader's entry (map and title)
+	/// stands after the assault, which Scenario.Find gives; the HUD's menu button leaves to the menu.
 	/// </summary>
-	public static MultiplayerAssaultScenario Assault(Airplane[] greenPlanes, Airplane[] redPlanes) {
+	public static MultiplayerScenario Assault(Airplane[] greenPlanes, Airplane[] redPlanes) {
 		GameObject go = Kit.Prefab("Assault");
 		go.tag = "Scenario";
 		Transform t = go.transform;
 		MultiplayerAssaultScenario scenario = go.AddComponent<MultiplayerAssaultScenario>();
-		scenario.map = Scenario.Map.Map2;
-		scenario.title = "ASSAULT";
+		MultiplayerScenario entry = go.AddComponent<MultiplayerScenario>();
+		entry.map = Scenario.Map.Map2;
+		entry.title = "ASSAULT";
+		MenuButton menu = go.AddComponent<MenuButton>();
+		menu.sceneName = Game.mainMenuScene;
+		menu.menuButton = HUD.Find().menuButton;
 		scenario.network = go.AddComponent<NetworkView>();
 		scenario.playerSpawnController = go.AddComponent<PlayerSpawnWithDelay>();
 
@@ -82,7 +87,7 @@ public static class MultiplayerScenarios {
 		green.targets.AddRange(Targets(MultiplayerPrefabs.RED, t, 1));
 		red.targets.AddRange(Targets(MultiplayerPrefabs.GREEN, t, -1));
 		scenario.teams = new[] {green, red};
-		return scenario;
+		return entry;
 	}
 
 	static Team Team(string name, Transform parent, string tag, Airplane[] planes, float z) {

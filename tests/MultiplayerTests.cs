@@ -172,8 +172,9 @@ public class MultiplayerTests : MultiplayerTest {
 		Assert.DoesNotContain("Victory", Show());
 		Run("seconds 1");
 		Assert.Contains("Message: Victory", Show());
-		Run("seconds 1", "frames 1");
+		Run("seconds 3", "click MenuButton", "frames 1");
 		Assert.Equal(Game.mainMenuScene, Application.loadedLevelName);
+		Assert.False(Network.isServer);
 	}
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public class MultiplayerAssaultScenario : MultiplayerScenario
+public class MultiplayerAssaultScenario : Scenario
 {
     private const float DELAY = 1.0f;
 
@@ -123,12 +123,5 @@ public class MultiplayerAssaultScenario : MultiplayerScenario
         }
 
         Invoke(teamIndex == playerTeamIndex ? "Victory" : "Defeat", DELAY);
-        // The outcome's message is up for the messenger's second; then the game is left.
-        Invoke("LoadMainMenu", 2 * DELAY);
-    }
-
-    private void LoadMainMenu()
-    {
-        Game.LoadMainMenu();
     }
 }
