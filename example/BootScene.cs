@@ -25,7 +25,7 @@ public static class BootScene {
 		GameData.Achievements(Kit.Make("Achievements"));
 		ProjectorEffect projector = Kit.Make<ProjectorEffect>("Projector");
 		projector.audioSource = projector.gameObject.AddComponent<AudioSource>();
-		projector.audioSource.volume = 0;
+		projector.audioSource.volume = projector.maxVolume;
 		projector.loopClip = Kit.Clip("projector", 2);
 	}
 }

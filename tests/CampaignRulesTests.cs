@@ -104,6 +104,23 @@ public class CampaignRulesTests : GameTest {
 	}
 
 	[Fact]
+	public void AnAirshipBackFromThePoolHasItsEngineWhole() {
+		StartMission(2);
+		Run("click StartButton", "seconds 0.5");
+		Airship airship = Find<Airship>();
+		AirshipEngine engine = airship.GetComponentInChildren<AirshipEngine>();
+		engine.Hit(new Damage(0, 0, 0, 2), engine.position);
+		Assert.Equal(0.5f, airship.armorRate);
+		Assert.False(engine.engineCollider.enabled);
+		airship.Destroy();
+
+		Assert.Same(airship, Find<AirshipSpawnerDelegate>().SpawnUnit());
+		Assert.True(engine.engineCollider.enabled && engine.enabled && engine.view.show);
+		Assert.Equal(1f, engine.armorRate);
+		Assert.Contains(engine, Fraction.Find(CampaignUnits.RED).units);
+	}
+
+	[Fact]
 	public void TimedSpawnersKeepTheirLimitsAndFinishWhenTheirLastUnitIsGone() {
 		StartMission(DESTROY);
 		List<Target> units = new List<Target>();
@@ -152,6 +169,17 @@ public class CampaignRulesTests : GameTest {
 		Assert.Equal(3, finished[0]);
 		Run("seconds 1");
 		Assert.Equal(3, finished[0]);
+
+		// A window that closes after its last unit is gone, with none spawned since, finishes once.
+		units.Clear();
+		UnitTimeLimitSpawner early = AddSpawner<UnitTimeLimitSpawner>(units, finished);
+		early.prespawnCount = 1;
+		early.spawnDelay = 1;
+		early.time = 0.5f;
+		Run("seconds 0.2");
+		DestroyAll(units);
+		Run("seconds 1");
+		Assert.Equal(4, finished[0]);
 	}
 
 	[Fact]

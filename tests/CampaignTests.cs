@@ -276,6 +276,17 @@ public class CampaignTests : GameTest {
 	}
 
 	[Fact]
+	public void TheResultsComeAtOnceWhenTheNewPlaneIsAlreadyTheChosenOne() {
+		StartMission(DESTROY);
+		BombingRun();
+		Run("seconds 1");
+		Player.planeType = 1;
+		Run("seconds 3");
+		Assert.Contains("state: Statistics", Show());
+		Assert.Contains("ResultTitle: VICTORY", Show());
+	}
+
+	[Fact]
 	public void TheTutorialWalksItsStages() {
 		StartMission(TUTORIAL);
 		Run("click StartButton", "frames 3");
@@ -360,6 +371,12 @@ public class CampaignTests : GameTest {
 			Assert.Equal(Landscape.Find().GetHeight(scenery.GetChild(i).position), scenery.GetChild(i).position.y, 3);
 		}
 		Assert.Equal(0.3f, Landscape.Find().GetHeight(new Vector3(0, 0, -7)), 3);
+
+		// A road's curve: a line's velocity is its span, and its length runs to the end point.
+		Curve3D line = new Curve3D(new[] {Vector3.zero, new Vector3(0, 3, 4)});
+		Assert.Equal(new Vector3(0, 3, 4), line.Velocity(0.5f));
+		Assert.Equal(5f, line.GetLengthWithAccuracy(0.25f), 3);
+		Assert.Equal(Vector3.zero, new Curve3D(new[] {Vector3.one}).Velocity(0.5f));
 	}
 
 	[Fact]

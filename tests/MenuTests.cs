@@ -103,6 +103,12 @@ public class MenuTests : GameTest {
 		// The screen opens again on its last page.
 		Run("click CampaignBack", "click CampaignButton");
 		Assert.Contains("CampaignSlot1Title: 4", Show());
+
+		// A last mission that is not hidden is listed and its medals counted.
+		CampaignData.Find().missionData[4].hidden = false;
+		Run("click CampaignBack", "click CampaignButton");
+		Assert.Contains("CampaignSlot2Title: 5", Show());
+		Assert.Contains("CampaignMedals: 0/6", Show());
 	}
 
 	[Fact]
@@ -269,6 +275,14 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
+	public void TheProjectorWhirrsAtItsVolumeFromTheStart() {
+		Menu();
+		ProjectorEffect projector = (ProjectorEffect)UnityEngine.Object.FindObjectOfType(typeof(ProjectorEffect));
+		Assert.True(projector.audioSource.isPlaying);
+		Assert.Equal(projector.maxVolume, projector.audioSource.volume);
+	}
+
+	[Fact]
 	public void DemoPlanesFlyAcrossBehindTheMenu() {
 		Menu();
 		DemoAirplane plane = (DemoAirplane)UnityEngine.Object.FindObjectOfType(typeof(DemoAirplane));
@@ -297,6 +311,8 @@ public class MenuTests : GameTest {
 	public void ThePlaneModelBobsMovesToTheChosenPlaneAndTurnsWhenDragged() {
 		PlayerPrefs.SetInt("Status[Mission1]", (int)MissionData.Status.Awesome);
 		Menu();
+		// The camera starts at the chosen plane, and the layers behind stand still until it moves.
+		Assert.Equal(0f, GameObject.Find("Clouds").transform.position.z);
 		Transform body = GameObject.Find("PlaneModel1Body").transform;
 		float y = body.localPosition.y;
 		Run("seconds 0.5");

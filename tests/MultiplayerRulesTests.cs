@@ -69,6 +69,10 @@ public class MultiplayerRulesTests : MultiplayerTest {
 		PlayersStatistics.PlayerInfo[] parsed = PlayersStatistics.PlayerInfo.ParseArray(text);
 		Assert.Equal(text, PlayersStatistics.PlayerInfo.ListToString(new List<PlayersStatistics.PlayerInfo>(parsed)));
 		Assert.Null(PlayersStatistics.PlayerInfo.Parse("3:Dr:No:1"));
+		// A nickname with the separators, typed in the profile, comes back whole.
+		list.Insert(0, new PlayersStatistics.PlayerInfo(3, "Dr:No;50%", 1));
+		parsed = PlayersStatistics.PlayerInfo.ParseArray(PlayersStatistics.PlayerInfo.ListToString(list));
+		Assert.Equal(new[] {"Dr:No;50%", "Player"}, new[] {parsed[0].nickname, parsed[1].nickname});
 
 		// A client gets the list in this form; it shows best first, equal scores in the order of joining.
 		Hosting();

@@ -81,7 +81,11 @@ public class MultiplayerTests : MultiplayerTest {
 		Assert.Contains("Message: Ammo", Show());
 		Assert.Equal(3, plane.bombLauncher.bombCount);
 
+		// The shots meet the repair kit ahead and leave it to the damaged plane, which it heals.
+		plane.armor.SetRate(0.5f);
 		Run("seconds 0.7", "hold FireButton 0.5");
+		Assert.Equal(1f, plane.armorRate);
+		Run("hold FireButton 0.5");
 		Assert.Equal("11/12", Text("InfoText"));
 		Assert.Equal("11", Text("Score1"));
 	}

@@ -14,7 +14,8 @@ public class AirplaneMP : Airplane {
 	public bool source { get; private set; }
 	public override bool alive { get { return view.show; } }
 	
-	private int damageRate;
+	// Starts at the full rate's bucket, so a first hit into any lower bucket is sent.
+	private int damageRate = 4;
 	
 	public override Airplane Instantiate (Vector3 position, Quaternion rotation) {
 		GameObject clone = NetworkSceneResources.Pop (gameObject, position, rotation);	

@@ -15,6 +15,9 @@ public class Airship : Target {
 
 	public void Init (Vector3 position, Quaternion rotation) {
 		gameObject.SetActiveRecursively (true);
+		foreach (AirshipEngine engine in GetComponentsInChildren<AirshipEngine> ()) {
+			engine.Init ();
+		}
 	}
 	
 	public virtual void DropBomb () {

@@ -7,9 +7,10 @@ public class AirshipEngine : Target
 	public DamageConfigurator damageConfigurator;
 	public Collider engineCollider;
 
-	private void Start()
+	private void OnEnable()
 	{
-		// Registered under the airship's tag, so the engine joins the airship's side.
+		// Registered under the airship's tag, so the engine joins the airship's side, again on
+		// each enable, as the pooled airship comes back.
 		Fraction fraction = Fraction.Find(airship.tag);
 		if(fraction != null) {
 			fraction.AddUnit(this);
@@ -39,5 +40,19 @@ public class AirshipEngine : Target
         }
         Destroy();
         enabled = false;
+    }
+
+    /// <summary>
+    /// The pooled airship comes back with this engine whole: armor, collider, view and component.
+    /// </summary>
+    public void Init()
+    {
+        armor.ResetInjury();
+        engineCollider.enabled = true;
+        if (view != null)
+        {
+            view.show = true;
+        }
+        enabled = true;
     }
 }

@@ -16,12 +16,12 @@ public class AmmoKit : MPBonus {
         // view.enabled doubles as the "still available" flag, so a second trigger before removal
         // is ignored locally.
         if (view.enabled) {
+            // Only a collider with a BombLauncher takes the kit.
             BombLauncher launcher = other.GetComponentInChildren<BombLauncher>();
             if (launcher != null) {
                 launcher.ReloadAmmo();
+                this.Remove();
             }
-            // Removal happens even when the collider has no BombLauncher.
-            this.Remove();
         }
     }
 

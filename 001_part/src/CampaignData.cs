@@ -9,7 +9,7 @@ public class CampaignData : MonoBehaviour {
 	public int 	missionCount {
 		get {
 			int count = 0;
-			for(int i = 0; i < missionData.Length-1; i++) {
+			for(int i = 0; i < missionData.Length; i++) {
 				if(!missionData[i].hidden)
 					count++;
 			}

@@ -73,11 +73,11 @@ public class Curve3D  {
 		int count=points != null ? points.Length : 0;
 		if (count == 1)
 		{
-			return points[0];
+			return Vector3.zero;
 		}
 		else if (count == 2)
 		{
-			return Utils.Vector3Lerp(points[0], points[1], t);
+			return points[1] - points[0];
 		}
 		else if (count == 3) //QuadraticBezierCurve
 		{													
@@ -105,8 +105,8 @@ public class Curve3D  {
 	}
 
 	/// <summary>
-	/// accuracy must be above zero. With 0.25 it samples t at 0, 0.25, 0.5 and 0.75 and sums the
-	/// chords.
+	/// accuracy must be above zero. With 0.25 it samples t at 0, 0.25, 0.5 and 0.75, then 1, and
+	/// sums the chords.
 	/// </summary>
 	public float GetLengthWithAccuracy(float accuracy)
 	{
@@ -118,6 +118,7 @@ public class Curve3D  {
 			dist+=Vector3.Distance(point,lastpos);
 			lastpos=point;
 		}
+		dist+=Vector3.Distance(Interp(1),lastpos);
 		return dist;
 	}
 }

@@ -32,6 +32,8 @@ public class GEPhysicsComponent : GEComponent {
 		}
 		for (int i=0; i<particles.Length; i++) {
 			GEPhysicsParticle particle=particles[i];
+			// Each burst starts from the rest pose.
+			particle.ResetParticles();
 			// With probability randomRate a particle is pushed away from the origin with a random
 			// force. The rest get zero impulse and stay still.
 			particle.ApplyForce(Random.value < randomRate ? (particle.position - _center).normalized * force.random : Vector3.zero);

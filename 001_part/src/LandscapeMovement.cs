@@ -34,7 +34,7 @@ public class LandscapeMovement : Movement
 	// Occurs when this object becomes enabled and active
 	void OnEnable ()
 	{
-		previousPosition = position;
+		previousPosition = unit.position;
 	}
 	
 	// Update is called once per frame
@@ -56,7 +56,7 @@ public class LandscapeMovement : Movement
 				// Using frame time as the blend factor closes about 1/60 of the gap per frame at
 				// 60 fps.
 				unit.forward = Vector3.Slerp( unit.forward, unit.position - previousPosition, time );
-				previousPosition = position;
+				previousPosition = unit.position;
 			}
 		}
 	}

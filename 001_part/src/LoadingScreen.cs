@@ -46,7 +46,7 @@ public class LoadingScreen : UIController
         UIStatesController root = rootControler as UIStatesController;
 
         animate = true;
-        indicator.SetState(state);
+        indicator.SetState(state % stateCount);
         root.Show(TAG);
     }
 }

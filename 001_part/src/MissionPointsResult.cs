@@ -87,6 +87,7 @@ public class MissionPointsResult : MissionResult, PointsLogicDelegate {
 	
 	public void DecreasePoints (int value) {
 		points = Mathf.Clamp(points-value, 0, int.MaxValue);
+		UpdateInfo();
 	}
 		
 	private void UpdateInfo () {

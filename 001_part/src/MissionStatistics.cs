@@ -100,7 +100,7 @@ public class MissionStatistics : Statistics {
             AirplaneData.SetPlaneState(planeType, 1);
 
             // If a new plane unlocks that is not the current plane, the screen is shown only after
-            // its dialog closes, whatever the choice.
+            // its dialog closes, whatever the choice; for the current plane it is shown at once.
             if (Player.planeType != planeType)
             {
                 NewPlaneDialog newPlaneDialog = NewPlaneDialog.Show(planeType);
@@ -114,6 +114,10 @@ public class MissionStatistics : Statistics {
 
                     Show();
                 };
+            }
+            else
+            {
+                Show();
             }
         }
         else

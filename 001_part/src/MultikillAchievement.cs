@@ -48,26 +48,23 @@ public class MultikillAchievement : Achievement
 		{
 			// Kills credited in the same frame share one Time.time, so equality groups them into a
 			// single multikill.
-			if(time==Time.time)
+			if(time!=Time.time)
 			{
-				killCount++;
-				if(killCount>=count)
-				{
-					UpdateProgress(1f);
-					AchievementDialog.Show(title);
-					Player.UpdateMedalCount();
-
-					fragsController.onAddedFragBonus-=OnAddedFragBonus;
-					fragsController=null;
-					// Dropping the static handler stops re-arming in later matches.
-					Scenario.onLoaded-=OnScenarioLoaded;
-				}
-			}
-			else
-			{
-				// A kill at a new instant starts a fresh group that already counts itself.
-				killCount=1;
+				// A kill at a new instant starts a fresh group, which this kill then counts in.
+				killCount=0;
 				time=Time.time;
+			}
+			killCount++;
+			if(killCount>=count)
+			{
+				UpdateProgress(1f);
+				AchievementDialog.Show(title);
+				Player.UpdateMedalCount();
+
+				fragsController.onAddedFragBonus-=OnAddedFragBonus;
+				fragsController=null;
+				// Dropping the static handler stops re-arming in later matches.
+				Scenario.onLoaded-=OnScenarioLoaded;
 			}
 		}
 	}

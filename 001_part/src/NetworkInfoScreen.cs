@@ -43,7 +43,7 @@ public class NetworkInfoScreen : UIController
 
     public void Loading()
     {
-        message.text = "CONNECTING TO GAME...";
+        message.text = "LOADING GAME...";
     }
 
     public void Default()

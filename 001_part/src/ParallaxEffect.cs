@@ -11,6 +11,7 @@ public class ParallaxEffect : AObject
     void Start()
     {
         mainCameraLocation = Camera.mainCamera.transform;
+        previousCameraPosition = mainCameraLocation.position;
     }
 
     void LateUpdate()

@@ -26,7 +26,7 @@ public class PlaneModelFlyAnimation : PlaneModelAnimation
 			// Covers a smooth*deltaTime share of the remaining distance each frame, so it eases
 			// out and ends only via MIN_DISTANCE. Example: smooth 1 at 60 fps is about 1.7% per
 			// frame.
-			plane.position = Vector3.Slerp(plane.position, endPoint.position, smooth * deltaTime);
+			plane.position = Vector3.Lerp(plane.position, endPoint.position, smooth * deltaTime);
 			plane.rotation = Quaternion.Slerp(plane.rotation, endPoint.rotation, smooth * deltaTime);
 			
 			

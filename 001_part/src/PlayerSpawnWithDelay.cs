@@ -32,6 +32,7 @@ public class PlayerSpawnWithDelay : PlayerSpawnController
 
     private void ShowSpawnScreen()
     {
-        spawnScreen.Show();
+        if(spawnScreen != null)
+            spawnScreen.Show();
     }
 }

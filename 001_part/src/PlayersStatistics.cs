@@ -134,16 +134,21 @@ public class PlayersStatistics : MonoBehaviour
             this.score = score;
         }
 
+        /// <summary>
+        /// The nickname's '%' and separators travel escaped as %25, %3A and %3B, so any nickname
+        /// comes back whole.
+        /// </summary>
         public override string ToString()
         {
-            return string.Format("{1}{0}{2}{0}{3}", SEPARATOR, id, nickname, score);
+            string text = nickname.Replace("%", "%25").Replace(":", "%3A").Replace(";", "%3B");
+            return string.Format("{1}{0}{2}{0}{3}", SEPARATOR, id, text, score);
         }
 
         public static PlayerInfo Parse(string text)
         {
             string[] parts = text.Split(SEPARATOR);
             if(parts.Length == 3)
-                return new PlayerInfo(int.Parse(parts[0]), parts[1], int.Parse(parts[2]));
+                return new PlayerInfo(int.Parse(parts[0]), Uri.UnescapeDataString(parts[1]), int.Parse(parts[2]));
 
             return null;
         }

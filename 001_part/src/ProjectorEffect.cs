@@ -27,6 +27,8 @@ public class ProjectorEffect : MonoBehaviour {
 
     void  Awake()
     {
+        // No fade until a level load sets one, so the first scene keeps the source's volume.
+        timer = time;
         DontDestroyOnLoad(gameObject);
     }
 

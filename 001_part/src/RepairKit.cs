@@ -16,12 +16,12 @@ public class RepairKit : MPBonus {
         // A hidden kit is already consumed and ignores triggers.
         if (view.enabled) {
             // Looks only on the collider's own object, unlike AmmoKit, which also searches its
-            // children.
+            // children. Only a target takes the kit.
             Target target = other.GetComponent<Target>();
             if (target != null) {
                 target.armor.ResetInjury();
+                this.Remove();
             }
-            this.Remove();
         }
     }
 

@@ -145,20 +145,20 @@ public class UnitMP : Unit {
 
 	/// <summary>
 	/// Packs a direction into a single float: the pitch angle, negated when the yaw is 180, meaning
-	/// the direction faces backward.
+	/// the direction faces backward. A pitch of 0 goes as 360, so that backward it is below zero.
 	/// </summary>
 	private float CompressDirection (Vector3 direction) {
 		Vector3 eulerAngles = Quaternion.FromToRotation (Vector3.forward, direction).eulerAngles;
-		return eulerAngles.x * (((int)eulerAngles.y) == 180 ? -1f : 1f);
+		return (eulerAngles.x == 0f ? 360f : eulerAngles.x) * (((int)eulerAngles.y) == 180 ? -1f : 1f);
 	}
 
 	/// <summary>
-	/// Negative input means yaw and roll of 180. The absolute value is restored as the pitch.
+	/// Negative input means yaw and roll of 180, else 0. The absolute value is restored as the pitch.
 	/// </summary>
 	private Vector3 DecompressDirection (float direction) {	
-		Vector3 eulerAngles = Vector3.one;
+		Vector3 eulerAngles = Vector3.zero;
 		if (direction < 0f) {
-			eulerAngles *= 180;
+			eulerAngles = Vector3.one * 180;
 		}
 		eulerAngles.x = Mathf.Abs (direction);
 		return Quaternion.Euler (eulerAngles) * Vector3.forward;

@@ -240,6 +240,10 @@ public class UnitTimeLimitSpawner : MissionUnitSpawner
 				spawnTimer  = 0;
 				SpawnUnit();
 			}
+		} else if(timer >= time && unitLimit <= 0) {
+			// The window closed with no unit left, so no destroy event is coming to finish.
+			deactivate = true;
+			Finish();
 		}
 	}
 
@@ -289,8 +293,10 @@ public class UnitTimeLimitSpawner : MissionUnitSpawner
 		target.onDestroyed -= OnUnitDestroyed;
 		unitLimit--;
 		// Finishing needs both conditions: the window has closed and no unit is left. Before the
-		// window closes, losses are refilled instead.
+		// window closes, losses are refilled instead, and a window that closes on no unit finishes
+		// in FixedUpdate.
 		if(unitLimit <= 0 && timer > time) {
+			deactivate = true;
 			Finish();
 		}
 	}

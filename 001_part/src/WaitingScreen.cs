@@ -44,7 +44,7 @@ public class WaitingScreen : UIController {
         UIStatesController root = rootControler as UIStatesController;
 
         animate = true;
-        indicator.SetState(state);
+        indicator.SetState(state % stateCount);
         root.Show(TAG);
     }
 

@@ -65,10 +65,14 @@ namespace UnityEngine {
 				}
 			}
 			ProcessDestroys(true);
+			// The scene that the engine starts with gets no OnLevelWasLoaded.
+			bool first = Application.loadedLevel < 0;
 			Application.loadedLevelName = name;
 			Application.loadedLevel = sceneNames.IndexOf(name);
 			Build(build);
-			SendToAll("OnLevelWasLoaded", Application.loadedLevel);
+			if (!first) {
+				SendToAll("OnLevelWasLoaded", Application.loadedLevel);
+			}
 		}
 
 		/// <summary>Builds objects as a scene file holds them: Awake and OnEnable come once all are made.</summary>
