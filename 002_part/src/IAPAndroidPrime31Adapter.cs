@@ -25,8 +25,8 @@ public class IAPAndroidPrime31Adapter : InAppPurchaseAdapter
         {
             if (inAppPurchaseSource == null)
             {
-                AndroidJavaClass unityPlayer = new AndroidJavaClass(IN_APP_PURCHASE_CLASS);
-                inAppPurchaseSource = unityPlayer.CallStatic<AndroidJavaObject>(INSTANCE_METHOD);
+                AndroidJavaClass pluginClass = new AndroidJavaClass(IN_APP_PURCHASE_CLASS);
+                inAppPurchaseSource = pluginClass.CallStatic<AndroidJavaObject>(INSTANCE_METHOD);
             }
             return inAppPurchaseSource;
         }
