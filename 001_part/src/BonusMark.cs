@@ -80,9 +80,9 @@ public class BonusMark : Mark
     /// </summary>
     AObject Instantiate(AObject prefab, Vector3 position, Quaternion rotation)
     {
-        GameObject gameObject = SceneResources.Pop(prefab.gameObject, position, rotation);
-        gameObject.gameObject.SetActiveRecursively(true);
-        return gameObject.GetComponent<AObject>();
+        GameObject go = SceneResources.Pop(prefab.gameObject, position, rotation);
+        go.SetActiveRecursively(true);
+        return go.GetComponent<AObject>();
     }
 
     void Remove(AObject element)

@@ -38,9 +38,9 @@ public class BoxFalldownAnimation : AObject {
     {
         // Taken from SceneResources with Pop; Remove hands it back with Push after deactivating
         // it.
-        GameObject gameObject = SceneResources.Pop(this.gameObject, position, rotation);
+        GameObject go = SceneResources.Pop(gameObject, position, rotation);
 
-        gameObject.SetActiveRecursively(true);
+        go.SetActiveRecursively(true);
     }
 
     public void Remove()

@@ -25,10 +25,10 @@ public class Mount : AObject
 	/// </summary>
 	public void Instantiate(Vector3 position, Quaternion rotation, int weaponId = 0)
 	{
-		var gameObject = SceneResources.Pop(this.gameObject, position, rotation);
-		var mount = gameObject.GetComponent<Mount>();
+		var go = SceneResources.Pop(gameObject, position, rotation);
+		var mount = go.GetComponent<Mount>();
 		mount.weaponId = weaponId;
-		gameObject.gameObject.SetActiveRecursively(true);
+		go.SetActiveRecursively(true);
 	}
 	
 	/// <summary>

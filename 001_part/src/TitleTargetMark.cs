@@ -89,9 +89,9 @@ public class TitleTargetMark : Mark
     /// </summary>
     TitleArrow Instantiate(TitleArrow prefab, Vector3 position, Quaternion rotation)
     {
-        GameObject gameObject = SceneResources.Pop(prefab.gameObject, position, rotation);
-        gameObject.gameObject.SetActiveRecursively(true);
-        return gameObject.GetComponent<TitleArrow>();
+        GameObject go = SceneResources.Pop(prefab.gameObject, position, rotation);
+        go.SetActiveRecursively(true);
+        return go.GetComponent<TitleArrow>();
     }
 
     void Remove(TitleArrow element)
