@@ -158,11 +158,11 @@ public class AirplaneMP : Airplane {
 	public void RPCSetLocation (int location, NetworkMessageInfo info) {
 		// The message's age is used to extrapolate the position forward, and it also serves as the
 		// latency sample.
-		float timer = (float)(Network.time - info.timestamp);
-		movement.SetLocation (location, timer);
+		float messageAge = (float)(Network.time - info.timestamp);
+		movement.SetLocation (location, messageAge);
 
 		if (!source) {
-			Latency.SetValue (timer);
+			Latency.SetValue (messageAge);
 		}
 	}
 

@@ -37,11 +37,11 @@ public class CampaignData : MonoBehaviour {
 	}
 	public int 	highscore {
 		get {
-			int prevScore = 0;
+			int total = 0;
 			foreach(MissionData mission in missionData) {
-				prevScore += mission.highscore;
+				total += mission.highscore;
 			}
-			return prevScore;
+			return total;
 		}
 	}
 	

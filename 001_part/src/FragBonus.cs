@@ -36,10 +36,10 @@ public class FragBonus : MonoBehaviour
         {
             // Assist
             foreach (int playerID in assistPoints.Keys) {
-                float ppoints = points * Mathf.Clamp01(assistPoints[playerID]);
-                ppoints = (int)(ppoints / 10) * 10;
+                float playerPoints = points * Mathf.Clamp01(assistPoints[playerID]);
+                playerPoints = (int)(playerPoints / 10) * 10;
 
-                fragsController.AddFragBonus(playerID, fragType, (int)ppoints);
+                fragsController.AddFragBonus(playerID, fragType, (int)playerPoints);
             }
             assistPoints.Clear();
         }

@@ -26,9 +26,9 @@ public class GEPhysicsComponent : GEComponent {
 	{
 		// The burst origin is relative to this object. randomDirection shifts it within a unit
 		// sphere, so the push directions change per emit.
-		Vector3 _center = position + center;
+		Vector3 origin = position + center;
 		if (randomDirection) {
-			_center += Random.insideUnitSphere;
+			origin += Random.insideUnitSphere;
 		}
 		for (int i=0; i<particles.Length; i++) {
 			GEPhysicsParticle particle=particles[i];
@@ -36,7 +36,7 @@ public class GEPhysicsComponent : GEComponent {
 			particle.ResetParticles();
 			// With probability randomRate a particle is pushed away from the origin with a random
 			// force. The rest get zero impulse and stay still.
-			particle.ApplyForce(Random.value < randomRate ? (particle.position - _center).normalized * force.random : Vector3.zero);
+			particle.ApplyForce(Random.value < randomRate ? (particle.position - origin).normalized * force.random : Vector3.zero);
 		}
 	}
 

@@ -39,11 +39,11 @@ public class InfoBar : UIController
 	}
 
 	/// <summary>
-	/// Starts a fade of deltaTime seconds. Zero or less leaves the label at highlightColor.
+	/// Starts a fade of duration seconds. Zero or less leaves the label at highlightColor.
 	/// </summary>
-	public void SetHighlight(float deltaTime) {
-		time = deltaTime;
-		timer = deltaTime;
+	public void SetHighlight(float duration) {
+		time = duration;
+		timer = duration;
 		textLabel.color = highlightColor;
 	}
 }

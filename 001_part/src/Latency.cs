@@ -36,9 +36,9 @@ public class Latency : MonoBehaviour
 			if (array.Count > 0)
 			{
 				int value = 0;
-				foreach (var i in array)
+				foreach (var sample in array)
 				{
-					value += i;
+					value += sample;
 				}
 				value /= array.Count;
 				array.Clear();

@@ -72,7 +72,7 @@ public class MissionScenario : Scenario
         }
     }
 
-    private void OnMissionFialed(Mission obj)
+    private void OnMissionFialed(Mission mission)
     {
         FinishMission(false);
     }

@@ -10,11 +10,11 @@ public class OpenMissionPatch : Patch {
 
     public override void Apply() {
         if (!PlayerPrefs.HasKey(key)) {
-            CampaignData d = CampaignData.Find();           
-            MissionData m1 = d.missionData[missionIndex - 1];
-            MissionData m2 = d.missionData[missionIndex];
-            if (m1.completed && !m2.open) {
-                m2.status = MissionData.Status.Open;
+            CampaignData campaignData = CampaignData.Find();           
+            MissionData previousMission = campaignData.missionData[missionIndex - 1];
+            MissionData mission = campaignData.missionData[missionIndex];
+            if (previousMission.completed && !mission.open) {
+                mission.status = MissionData.Status.Open;
             }
             PlayerPrefs.SetInt(key, 1);
         }

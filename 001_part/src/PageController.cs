@@ -43,8 +43,8 @@ public class PageController : UIController
 		leftButton.onClicked += a => SetPage(page - 1);
 		rightButton.onClicked += a => SetPage(page + 1);
 		
-		foreach (var b in buttons) {
-			b.onClicked += OnButtonClicked;
+		foreach (var button in buttons) {
+			button.onClicked += OnButtonClicked;
 		}
 	}
 	
@@ -62,9 +62,9 @@ public class PageController : UIController
 	{
 		// Ceiling of elements per page: 10 over 4 buttons gives 2.5, so 3 pages. 8 gives exactly
 		// 2, and 0 gives 0 pages.
-		float v = (float)dataProvider.GetElementCount() / (float)buttons.Count;
-		float a = (int)v;
-		pageCount = v > a ? (int)a + 1 : (int)a;
+		float pages = (float)dataProvider.GetElementCount() / (float)buttons.Count;
+		float wholePages = (int)pages;
+		pageCount = pages > wholePages ? (int)wholePages + 1 : (int)wholePages;
 	}
 	
 	/// <summary>

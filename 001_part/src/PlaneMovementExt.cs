@@ -98,10 +98,10 @@ public class PlaneMovementExt : Movement {
 	
 	public void SetLocation (int value) {		
 		Vector3 eulerAngles = CompressUtils.DecompressAngle (value, reverse);
-		float location = CompressUtils.DecompressPosition (value);
+		float depth = CompressUtils.DecompressPosition (value);
 		float height = CompressUtils.DecompressHeight (value);
 		
-		this.target.position = new Vector3 (0f, height, location);
+		this.target.position = new Vector3 (0f, height, depth);
 		this.target.rotation = Quaternion.Euler (eulerAngles);
 	}
 	
@@ -113,8 +113,8 @@ public class PlaneMovementExt : Movement {
 		if (direction == Vector3.zero) {
 			target.position += target.forward * speed * deltaTime;
 		} else {
-			float roll = direction.y;
-			target.RotateAround (target.position + target.up * roll * rotateRadius, -target.right * roll, rotateAngle * deltaTime);
+			float verticalDirection = direction.y;
+			target.RotateAround (target.position + target.up * verticalDirection * rotateRadius, -target.right * verticalDirection, rotateAngle * deltaTime);
 		}
 	}	
 }

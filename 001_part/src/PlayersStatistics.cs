@@ -140,8 +140,8 @@ public class PlayersStatistics : MonoBehaviour
         /// </summary>
         public override string ToString()
         {
-            string text = nickname.Replace("%", "%25").Replace(":", "%3A").Replace(";", "%3B");
-            return string.Format("{1}{0}{2}{0}{3}", SEPARATOR, id, text, score);
+            string escapedNickname = nickname.Replace("%", "%25").Replace(":", "%3A").Replace(";", "%3B");
+            return string.Format("{1}{0}{2}{0}{3}", SEPARATOR, id, escapedNickname, score);
         }
 
         public static PlayerInfo Parse(string text)

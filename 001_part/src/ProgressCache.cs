@@ -19,8 +19,7 @@ public class ProgressCache {
     public static Dictionary<string, double> LoadAchievements() {
         if (PlayerPrefs.HasKey(ACHIEVEMENTS_CACHE)) {
             string data = PlayerPrefs.GetString(ACHIEVEMENTS_CACHE);
-            Dictionary<string, double> achievements = ParseAchievements(data);
-            return achievements;
+            return ParseAchievements(data);
         } 
         return new Dictionary<string, double>();
     }
@@ -79,20 +78,19 @@ public class ProgressCache {
     public static Dictionary<string, long> LoadLeaderboards() {
         if (PlayerPrefs.HasKey(LEADERBOARDS_CACHE)) {
             string data = PlayerPrefs.GetString(LEADERBOARDS_CACHE);
-            Dictionary<string, long> achievements = ParseLeaderboards(data);
-            return achievements;
+            return ParseLeaderboards(data);
         } 
         return new Dictionary<string, long>();
     }
     
     public static void AddLeaderboards(string id, long value) {
-        Dictionary<string, long> achievements = LoadLeaderboards();
-        if (achievements.ContainsKey(id)) {
-            achievements[id] = value;
+        Dictionary<string, long> leaderboards = LoadLeaderboards();
+        if (leaderboards.ContainsKey(id)) {
+            leaderboards[id] = value;
         } else {
-            achievements.Add(id, value);
+            leaderboards.Add(id, value);
         }
-        PlayerPrefs.SetString(LEADERBOARDS_CACHE, LeaderboardsToString(achievements));
+        PlayerPrefs.SetString(LEADERBOARDS_CACHE, LeaderboardsToString(leaderboards));
     }
     
     public static void ClearLeaderboardsCache() {
@@ -105,15 +103,15 @@ public class ProgressCache {
     /// Empty and malformed elements are skipped; a duplicate id or a non-numeric value throws.
     /// </summary>
     private static Dictionary<string, long> ParseLeaderboards(string data) {
-        Dictionary<string, long> achievements = new Dictionary<string, long>();            
+        Dictionary<string, long> leaderboards = new Dictionary<string, long>();            
         string[] dataArray = data.Split(ELEMENT_SEPARATOR);
         foreach (string element in dataArray) {
             string[] elementArray = element.Split(VALUE_SEPARATOR);
             if (elementArray.Length == 2) {
-                achievements.Add(elementArray[0], long.Parse(elementArray[1]));                                                 
+                leaderboards.Add(elementArray[0], long.Parse(elementArray[1]));                                                 
             }
         }
-        return achievements;
+        return leaderboards;
     }
     
     private static string LeaderboardsToString(Dictionary<string, long> dictionary) {

@@ -35,14 +35,14 @@ public class RoadBulder : MonoBehaviour {
     public void BuildRoad()
     {
 		RoadPoint[] points = this.points;
-		Vector3[] _points = new Vector3 [points.Length];
+		Vector3[] positions = new Vector3 [points.Length];
 		for (int i = 0; i < points.Length; i++) {
-			_points[i]=points[i].position;
+			positions[i]=points[i].position;
 		}
 
 		MeshFilter mf = GetComponent<MeshFilter>();
 		// Points are world positions; BuildMesh stores vertices in this transform's local space.
-		mf.sharedMesh=BuildMesh(_points,transform);
+		mf.sharedMesh=BuildMesh(positions,transform);
     }
 
     public Mesh BuildMesh(Vector3[] points, Transform location)
@@ -62,8 +62,8 @@ public class RoadBulder : MonoBehaviour {
 			// the step to the second sample.
 			Vector3 direction = (curve.Interp (t) - curve.Interp (0)).normalized;
 			for (int i = 0; i < count; i++) {
-				Vector3 location1 = curve.Interp (i * t);
-				segments [i] = new Segment (location1, direction, height, normal);
+				Vector3 sectionLocation = curve.Interp (i * t);
+				segments [i] = new Segment (sectionLocation, direction, height, normal);
 				// The modulo keeps the index in range on the last pass.
 				direction = (curve.Interp ((i + 1) % count * t) - curve.Interp (i * t)).normalized;
 			}

@@ -51,9 +51,9 @@ public class SupportBoxMark : Mark
         if (!visible)
         {
             // Same target choice as GetPosition, so the bobbing arrow and the aim point agree.
-            var t = supportBox.airplane == null ? supportBox.position : supportBox.destinationPoint.position;
+            var targetPosition = supportBox.airplane == null ? supportBox.position : supportBox.destinationPoint.position;
 
-            arrow.position = t + offset + animateVector * (-0.5f + Mathf.PingPong(Time.time * animateSpeed, 1f));
+            arrow.position = targetPosition + offset + animateVector * (-0.5f + Mathf.PingPong(Time.time * animateSpeed, 1f));
             // With the default offset of up, the arrow points down at the target.
             arrow.forward = -offset;
         }
