@@ -61,7 +61,7 @@ public class AimShell : Mount
 		{
 			GameObject go = other.gameObject;
 			// On layer 10 only objects with another tag detonate it; any other layer always does.
-			if(go.layer == 10)
+			if(go.layer == HITABLE)
 			{
 				if(go.tag != tag)
 					Explosion();

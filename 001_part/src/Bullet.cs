@@ -36,7 +36,7 @@ public class Bullet : Mount
 			// On layer 10 an other-tag object takes damage and stops the bullet; same-tag objects
 			// are passed through.
 			GameObject go = other.gameObject;
-			if(go.layer == 10)
+			if(go.layer == HITABLE)
 			{
 				if(go.tag != tag)
 				{
@@ -45,10 +45,10 @@ public class Bullet : Mount
 					{
 						Collide(hitable, position);
 					}
-					// Hits on other layers show the effect without dealing damage.
 					Explosion();
 				}
 			}
+			// Hits on other layers show the effect without dealing damage.
 			else
 				Explosion();
 	}

@@ -40,16 +40,16 @@ public class FragPointsLogic : PointsLogicElement {
 		
 		switch(target.armor.type) {
 		case Armor.Type.Aircraft:
-			bonusPoints -= 250;
+			bonusPoints -= MissionPointsResult.AircraftBonus;
 			break;
 		case Armor.Type.Infantry:
-			bonusPoints -= 50;
+			bonusPoints -= MissionPointsResult.InfantryBonus;
 			break;
 		case Armor.Type.Structure:
-			bonusPoints -= 500;
+			bonusPoints -= MissionPointsResult.StructureBonus;
 			break;
 		case Armor.Type.Vehicles:
-			bonusPoints -= 150;
+			bonusPoints -= MissionPointsResult.VehiclesBonus;
 			break;
 		}
 	}

@@ -46,8 +46,8 @@ public class GEPhysicsParticle:AObject
 	public void UpdateRotation(float deltaTime,float angle)
 	{
 		if (impulse != Vector3.zero && angle > 0) {
-			// Spins at angle/mass degrees per second about an axis fixed when the force is
-			// applied.
+			// Spins at angle/mass degrees per second, times the force's length, about an axis
+			// fixed when the force is applied.
 			goTransform.Rotate (rotateDirection * (angle / mass) * deltaTime, Space.World);
 		}
 	}

@@ -1,7 +1,7 @@
 public interface MissionListener
 {
 	/// <summary>
-	/// Called when a mission begins and when it ends.
+	/// Called when a mission begins; MissionFinished is called when it ends.
 	/// </summary>
 	void MissionStarted();
 	void MissionFinished();

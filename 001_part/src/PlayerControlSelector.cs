@@ -14,7 +14,7 @@ public class PlayerControlSelector : UIController
 	void OnSwitchButtonClicked (UIButton obj)
 	{
 		// Alternates between control types 0 and 1. The indicator follows the stored value.
-		int value = (PlayerControlController.playerControlType + 1) % 2;
+		int value = (PlayerControlController.playerControlType + 1) % PlayerControlController.controlCount;
 		PlayerControlController.playerControlType = value;
 		
 		indicator.SetState(value);

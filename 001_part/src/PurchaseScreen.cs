@@ -86,7 +86,7 @@ public class PurchaseScreen : UIController {
     public override void ViewWillAppear()
     {
         // Every appearance starts at the INFO slide.
-        slider.SetSlide(0);
+        slider.SetSlide(INFO);
     }
 
     public void Show(string productID)

@@ -9,7 +9,7 @@ public class Screw : Mount
 	void OnTriggerEnter(Collider other)
 	{
 		GameObject go = other.gameObject;
-		if(go.layer == 10 && go.tag != tag)
+		if(go.layer == HITABLE && go.tag != tag)
 		{
 			Hitable hitable = (Hitable)go.GetComponent(typeof(Hitable));
 			if(hitable != null)

@@ -52,7 +52,7 @@ public class Shell : Mount
 		if(gameObject.active)
 		{
 			GameObject go = other.gameObject;
-			if(go.layer == 10)
+			if(go.layer == HITABLE)
 			{
 				if(go.tag != tag)
 					Explosion();

@@ -14,15 +14,14 @@ public class StartGame : UIController {
 	void Start () {
         deathmatchButton.onClicked += (button) =>
         {
-            // Scenario 0 for deathmatch and 1 for assault, set before the scene loads so it can
-            // read them.
-            MultiplayerScenarioLoader.multiplayerScenario = 0;
+            // Set before the scene loads, so it can read it.
+            MultiplayerScenarioLoader.multiplayerScenario = (int)Scenario.Multiplayer.Deathmatch;
             Application.LoadLevel(serverSceneName);
         };
 
         assaultButton.onClicked += (button) =>
         {
-            MultiplayerScenarioLoader.multiplayerScenario = 1;
+            MultiplayerScenarioLoader.multiplayerScenario = (int)Scenario.Multiplayer.Assault;
             Application.LoadLevel(serverSceneName);
         };
 
