@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -37,7 +36,7 @@ public class AirplaneMP : Airplane {
 			network.RPC ("RPCGetState", RPCMode.All, Network.player);
 			movement.Interpolation (true);
 		} else {
-			armor.onUpdated += new Action<Armor> (OnArmorUpdated);
+			armor.onUpdated += OnArmorUpdated;
 		}
 	}
 	
